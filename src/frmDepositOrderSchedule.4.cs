@@ -11,13 +11,9 @@ using System.Data.SqlClient;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using ActiveReports;
 using TRE.Extensions;
 
 
-using TRIAL.WELLATRA.ClassLibrary.Security;
-using TRIAL.WELLATRA.ClassLibrary.LogFile;
-using TRIAL.WELLATRA.ClassLibrary.Validation;
 
 namespace TRIAL.WELLATRA.OrderPurchase
 {

@@ -8,8 +8,6 @@ using System.Data.OleDb;
 using System.IO;
 using System.Drawing.Printing;
 using System.Data;
-using TRIAL.WELLATRA.BusinessObject;
-using TRIAL.WELLATRA.BusinessLogical;
 
 
 namespace TRIAL.WELLATRA.OrderPurchase {

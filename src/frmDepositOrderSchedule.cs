@@ -1,7 +1,6 @@
 using System.Data;
 using System.Windows.Forms;
 
-using TRIAL.WELLATRA.PubSection;
 using TRIAL.WELLATRA.ClassLibrary;
 
 namespace TRIAL.WELLATRA.OrderPurchase

@@ -1,0 +1,2 @@
+SELECT dbo.wrkOrderBook_GetLetter.TimesID, dbo.wrkOrderBook_GetLetter.GetLetterTime
+FROM dbo.wrkOrderBook_GetLetter
