@@ -765,6 +765,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
             this.cboPriceList.Text = "";
             this.cboPriceList.ValueMember = "";
             this.cboPriceList.KeyPress += new KeyPressEventHandler(this.cboPriceList_KeyPress);
+            this.cboPriceList.SelectedIndexChanged += new EventHandler(this.cboPriceList_SelectedIndexChanged);
             this.cboDeliveryDestinationCD.BackColor = SystemColors.Window;
             this.cboDeliveryDestinationCD.Cols = 2;
             this.cboDeliveryDestinationCD.ColWidth = new int[0];

@@ -444,6 +444,14 @@ namespace TRIAL.WELLATRA.OrderPurchase
 						intSchedulelevel = 1;
 						strRegionCD=m_strRegionCD;
 						break;
+					case ("2"):      //price list
+					case ("6"):      //price list + department
+						intSchedulelevel = Convert.ToInt32(m_strOrderType);
+						strCatalogue=m_strCatalogue;
+						strPriceList=m_strPriceList;
+						strGroupCD=m_strGroupCD;
+						strDepCD=m_strDepCD;
+						break;
 					case ("4"):      //fresh
 						intSchedulelevel = 4;
 						strGroupCD=m_strGroupCD;
@@ -601,6 +609,14 @@ namespace TRIAL.WELLATRA.OrderPurchase
 					case ("1"):     //regional 
 						type = 1;
 						strRegionCD=m_strRegionCD;
+						break;
+					case ("2"):     //price list
+					case ("6"):     //price list + department
+						type = Convert.ToInt32(m_strOrderType);
+						strCatalogue=m_strCatalogue;
+						strPriceList=m_strPriceList;
+						strGroupCD=m_strGroupCD;
+						strDepCD=m_strDepCD;
 						break;
 					case ("4"):      //fresh 
 						type = 4;

@@ -261,7 +261,10 @@ namespace FarPoint.Win.Spread
             }
         }
 
-        /// <summary>A DataTable fills the sheet: its column names become the headings, its rows the rows.</summary>
+        /// <summary>
+        /// A DataTable fills the sheet: its column names become the headings, its rows the rows
+        /// (row colours stay with the row positions).
+        /// </summary>
         public object DataSource
         {
             get { return dataSource; }
@@ -279,8 +282,9 @@ namespace FarPoint.Win.Spread
                 ColumnCount = table.Columns.Count;
                 for (int c = 0; c < table.Columns.Count; c++)
                     columns[c].Label = table.Columns[c].ColumnName;
-                RowCount = 0;
                 RowCount = table.Rows.Count;
+                foreach (Row row in rows)
+                    row.Cells.Clear();
                 for (int r = 0; r < table.Rows.Count; r++)
                     for (int c = 0; c < table.Columns.Count; c++)
                         Info(r, c).Value = table.Rows[r][c] == DBNull.Value ? null : table.Rows[r][c];
