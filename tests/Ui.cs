@@ -38,7 +38,8 @@ namespace Tests
                 timer.Tick += (s, e) => Answer();
                 timer.Start();
                 ready.Set();
-                Application.Run();
+                while (true)
+                    Application.Run(new ApplicationContext());
             });
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
@@ -55,12 +56,30 @@ namespace Tests
             return dir;
         }
 
+        /// <summary>Runs SQL on the database with the mariadb client; returns its rows, tab-separated.</summary>
+        public static string Sql(string sql)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("mariadb", "--default-character-set=utf8mb4 -N dbo")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            };
+            using (Process client = Process.Start(start))
+            {
+                client.StandardInput.Write(sql);
+                client.StandardInput.Close();
+                string output = client.StandardOutput.ReadToEnd();
+                client.WaitForExit();
+                Assert.Equal(0, client.ExitCode);
+                return output.Trim();
+            }
+        }
+
         /// <summary>Puts the database back to the seed, then runs the body on the UI thread.</summary>
         public static void Run(Action body)
         {
-            Process load = Process.Start(new ProcessStartInfo("bash", "-c \"mariadb --default-character-set=utf8mb4 < '" + Path.Combine(Root, "db", "seed.sql") + "'\"") { UseShellExecute = false });
-            load.WaitForExit();
-            Assert.Equal(0, load.ExitCode);
+            Sql(File.ReadAllText(Path.Combine(Root, "db", "seed.sql")));
             Exception failure = null;
             marshal.Invoke((Action)(() =>
             {
@@ -99,13 +118,17 @@ namespace Tests
                 if (form.GetType().Name == "MessageBoxForm")
                 {
                     Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                    Button[] buttons = (Button[])form.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                    DialogResult answer = answers.Count > 0 ? answers.Dequeue() : buttons.First(b => b != null).DialogResult;
-                    buttons.First(b => b != null && b.DialogResult == answer).PerformClick();
+                    string buttons = form.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form).ToString();
+                    DialogResult answer = answers.Count > 0 ? answers.Dequeue() : buttons.StartsWith("Yes") ? DialogResult.Yes : DialogResult.OK;
+                    if (!buttons.Contains(answer.ToString()))
+                        Messages.Add("(no " + answer + " button)");
+                    string handler = (answer == DialogResult.OK ? "Ok" : answer.ToString()) + "Click";
+                    form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
                 }
                 else if (dialogActions.Count > 0)
                 {
-                    dialogActions.Dequeue()(form);
+                    Action<Form> action = dialogActions.Dequeue();
+                    form.BeginInvoke((Action)(() => action(form)));
                 }
             }
         }
