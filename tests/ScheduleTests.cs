@@ -36,7 +36,7 @@ namespace Tests
             return Ui.Get<T>(form, name);
         }
 
-        /// <summary>Clicks a cell of the list, or of the delivery grid (whose first column is 16 wide).</summary>
+        /// <summary>Clicks a row of the list, or a day of the delivery grid (208 wide as designed, first column 16).</summary>
         internal static void ClickList(frmDepositOrderSchedule form, int row)
         {
             Ui.Click(Control<FpSpread>(form, "fpsShow"), 50, 24 + row * 20 + 5);
@@ -44,7 +44,8 @@ namespace Tests
 
         internal static void Tick(frmDepositOrderSchedule form, int row, int weekday)
         {
-            Ui.Click(Control<FpSpread>(form, "fpnouhinnList"), 16 + (weekday - 1) * 24 + 5, row * 20 + 5);
+            FpSpread grid = Control<FpSpread>(form, "fpnouhinnList");
+            Ui.Click(grid, (int)((16 + (weekday - 1) * 24 + 12) * grid.Width / 208f), row * 20 + 5);
         }
 
         internal static void PickWeekday(frmDepositOrderSchedule form, int weekday)

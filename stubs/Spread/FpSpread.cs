@@ -34,6 +34,7 @@ namespace FarPoint.Win.Spread
         private const int RowHeight = 20;
         private const int HeaderHeight = 24;
         private readonly VScrollBar scrollBar = new VScrollBar();
+        private float scaleX = 1f;
 
         public FpSpread()
         {
@@ -84,18 +85,37 @@ namespace FarPoint.Win.Spread
             get { return ActiveSheet.ColumnHeader.Visible ? HeaderHeight : 0; }
         }
 
-        private IEnumerable<KeyValuePair<int, Rectangle>> VisibleColumns(int y, int height)
+        /// <summary>The shown columns and their cells' bounds; a heading spans ColumnSpan columns.</summary>
+        private IEnumerable<KeyValuePair<int, Rectangle>> VisibleColumns(int y, int height, bool heading = false)
         {
             int x = 0;
             for (int c = 0; c < ActiveSheet.ColumnCount; c++)
             {
                 Column column = ActiveSheet.Columns[c];
-                int width = (int)column.Width;
+                int width = (int)(column.Width * scaleX);
                 if (!column.Visible || width <= 0)
                     continue;
+                int last = heading ? Math.Min(ActiveSheet.ColumnCount, c + Math.Max(1, column.HeaderSpan)) - 1 : c;
+                for (int spanned = c + 1; spanned <= last; spanned++)
+                    if (ActiveSheet.Columns[spanned].Visible)
+                        width += (int)(ActiveSheet.Columns[spanned].Width * scaleX);
                 yield return new KeyValuePair<int, Rectangle>(c, new Rectangle(x, y, width, height));
                 x += width;
+                c = last;
             }
+        }
+
+        /// <summary>Column widths follow the form's automatic scaling, as the control's bounds do.</summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            scaleX *= factor.Width;
+            base.ScaleControl(factor, specified);
+        }
+
+        protected override void ScaleCore(float dx, float dy)
+        {
+            scaleX *= dx;
+            base.ScaleCore(dx, dy);
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -113,7 +133,7 @@ namespace FarPoint.Win.Spread
             int first = scrollBar.Visible ? scrollBar.Value : 0;
             if (sheet.ColumnHeader.Visible)
             {
-                foreach (KeyValuePair<int, Rectangle> cell in VisibleColumns(0, HeaderHeight))
+                foreach (KeyValuePair<int, Rectangle> cell in VisibleColumns(0, HeaderHeight, true))
                 {
                     Column column = sheet.Columns[cell.Key];
                     g.FillRectangle(SystemBrushes.Control, cell.Value);
