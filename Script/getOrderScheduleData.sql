@@ -1,4 +1,4 @@
-SELECT s.Schedulelevel AS [CD], s.TypeName AS [スケジュール], s.NohinText AS [納品], s.TimesID AS [便],
+SELECT s.Schedulelevel AS [スケジュール], s.TypeName AS [登録タイプ], s.NohinText AS [納品], s.TimesID AS [便],
   MAX(CASE WHEN s.OrderWeekday = 1 THEN s.NohinDay ELSE '' END) AS [日],
   MAX(CASE WHEN s.OrderWeekday = 2 THEN s.NohinDay ELSE '' END) AS [月],
   MAX(CASE WHEN s.OrderWeekday = 3 THEN s.NohinDay ELSE '' END) AS [火],

@@ -96,27 +96,16 @@ CREATE PROCEDURE prInitWork(pPurchaserCD INT, pReserved INT)
 BEGIN
   DELETE FROM wrkOrderBook_Schedule;
   DELETE FROM wrkOrderBook_GetLetter;
-  IF pReserved = 1 THEN
-    INSERT INTO wrkOrderBook_Schedule (PurchaserCD, Schedulelevel, RegionCD, Catalogue, PriceList, GroupCD, DepCD,
-      DeliveryDestinationCD, TypeName, NohinText, TimesID, OrderWeekday, Delivery_1, Delivery_2, Delivery_3, Delivery_4,
-      Delivery_5, Delivery_6, Delivery_7)
-    SELECT s.PurchaserCD, s.Schedulelevel, s.RegionCD, s.Catalogue, s.PriceList, s.GroupCD, s.DepCD,
-      s.DeliveryDestinationCD, s.TypeName, s.NohinText, s.TimesID, s.OrderWeekday, s.Delivery_1, s.Delivery_2,
-      s.Delivery_3, s.Delivery_4, s.Delivery_5, s.Delivery_6, s.Delivery_7
-    FROM DepositOrderBook_Schedule s WHERE s.PurchaserCD = pPurchaserCD;
-    INSERT INTO wrkOrderBook_GetLetter SELECT g.PurchaserCD, g.TimesID, g.GetLetterTime
-    FROM DepositOrderBook_GetLetter g WHERE g.PurchaserCD = pPurchaserCD;
-  ELSE
-    INSERT INTO wrkOrderBook_Schedule (PurchaserCD, Schedulelevel, RegionCD, Catalogue, PriceList, GroupCD, DepCD,
-      DeliveryDestinationCD, TypeName, NohinText, TimesID, OrderWeekday, Delivery_1, Delivery_2, Delivery_3, Delivery_4,
-      Delivery_5, Delivery_6, Delivery_7)
-    SELECT s.PurchaserCD, s.Schedulelevel, s.RegionCD, s.Catalogue, s.PriceList, s.GroupCD, s.DepCD,
-      s.DeliveryDestinationCD, s.TypeName, s.NohinText, s.TimesID, s.OrderWeekday, s.Delivery_1, s.Delivery_2,
-      s.Delivery_3, s.Delivery_4, s.Delivery_5, s.Delivery_6, s.Delivery_7
-    FROM OrderBook_Schedule s WHERE s.PurchaserCD = pPurchaserCD;
-    INSERT INTO wrkOrderBook_GetLetter SELECT g.PurchaserCD, g.TimesID, g.GetLetterTime
-    FROM OrderBook_GetLetter g WHERE g.PurchaserCD = pPurchaserCD;
-  END IF;
+  INSERT INTO wrkOrderBook_Schedule (PurchaserCD, Schedulelevel, RegionCD, Catalogue, PriceList, GroupCD, DepCD,
+    DeliveryDestinationCD, TypeName, NohinText, TimesID, OrderWeekday, Delivery_1, Delivery_2, Delivery_3, Delivery_4,
+    Delivery_5, Delivery_6, Delivery_7)
+  SELECT s.* FROM (SELECT * FROM DepositOrderBook_Schedule WHERE pReserved = 1
+                   UNION ALL SELECT * FROM OrderBook_Schedule WHERE pReserved = 0) s
+  WHERE s.PurchaserCD = pPurchaserCD;
+  INSERT INTO wrkOrderBook_GetLetter
+  SELECT g.* FROM (SELECT * FROM DepositOrderBook_GetLetter WHERE pReserved = 1
+                   UNION ALL SELECT * FROM OrderBook_GetLetter WHERE pReserved = 0) g
+  WHERE g.PurchaserCD = pPurchaserCD;
   IF NOT EXISTS (SELECT 1 FROM wrkOrderBook_Schedule) THEN
     CALL prAddWorkGroup(pPurchaserCD, 0, -1, -1, -1, -1, -1, -1, 1);
   END IF;
