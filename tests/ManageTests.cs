@@ -20,7 +20,7 @@ namespace Tests
 
         static void EnterStart(frmDepositOrderSchedule form, DateTime day)
         {
-            TextBox start = Control<TextBox>(form, "txtStartDate");
+            TextBox start = Ui.Get<TextBox>(form, "txtStartDate");
             start.Text = day.ToString("yyyy/MM/dd");
             Ui.Raise(start, "OnLeave");
         }
@@ -31,19 +31,19 @@ namespace Tests
             Ui.Run(() =>
             {
                 var form = OpenWith(0);
-                Control<ComboBox>(form, "cboNumberOfTimes").SelectedIndex = 2;
-                Control<ListBox>(form, "txtLoginType").SelectedIndex = 1;
-                Control<ExtComboBox>(form, "cboRegionCD").SelectedIndex = 1;
+                Ui.Get<ComboBox>(form, "cboNumberOfTimes").SelectedIndex = 2;
+                Ui.Get<ListBox>(form, "txtLoginType").SelectedIndex = 1;
+                Ui.Get<ExtComboBox>(form, "cboRegionCD").SelectedIndex = 1;
                 EnterStart(form, DateTime.Today.AddDays(7));
                 Ui.Answers(DialogResult.Yes);
-                Control<Button>(form, "btnRegist").PerformClick();
+                Ui.Get<Button>(form, "btnRegist").PerformClick();
                 Assert.Equal(new[] { "登録します、よろしいですか？", "登録しました" }, Ui.Messages);
                 Assert.Equal(DateTime.Today.AddDays(7).ToString("yyyy-MM-dd") + "\tNULL", Ui.Sql("SELECT StartDate, EndDate FROM DepositOrderBook_Date WHERE PurchaserCD = 1001"));
                 Assert.Equal("0\t全店\t1\n0\t全店\t2\n1\t北海道\t1\n1\t北海道\t2", Ui.Sql(
                     "SELECT DISTINCT Schedulelevel, NohinText, TimesID FROM DepositOrderBook_Schedule WHERE PurchaserCD = 1001 ORDER BY 1, 2, 3"));
                 Assert.Equal("1\t09:00\n2\t15:00", Ui.Sql("SELECT TimesID, GetLetterTime FROM DepositOrderBook_GetLetter WHERE PurchaserCD = 1001"));
                 Assert.Contains("ベンダーCD：1001  ベンダー名：北海食品  変更期間：" + DateTime.Today.AddDays(7).ToString("yyyy/MM/dd") + "～  登録されました。", Log());
-                Assert.Equal("", Control<ExtComboBox>(form, "cboPurchaserCD").Text);
+                Assert.Equal("", Ui.Get<ExtComboBox>(form, "cboPurchaserCD").Text);
             });
         }
 
@@ -53,19 +53,19 @@ namespace Tests
             Ui.Run(() =>
             {
                 var form = OpenWith(0);
-                Control<Button>(form, "btnRegist").PerformClick();
+                Ui.Get<Button>(form, "btnRegist").PerformClick();
                 EnterStart(form, DateTime.Today.AddDays(7));
-                Control<Button>(form, "btnRegist").PerformClick();
+                Ui.Get<Button>(form, "btnRegist").PerformClick();
                 Assert.Equal(new[] { "変更日を入力してください。", "スケジュール内容は変更してないので、登録できません。" }, Ui.Messages);
 
                 Ui.Messages.Clear();
-                Control<ExtComboBox>(form, "cboPurchaserCD").Text = "1002";
+                Ui.Get<ExtComboBox>(form, "cboPurchaserCD").Text = "1002";
                 EnterStart(form, DateTime.Today.AddDays(10));
-                TextBox end = Control<TextBox>(form, "txtEndDate");
+                TextBox end = Ui.Get<TextBox>(form, "txtEndDate");
                 end.Text = DateTime.Today.AddDays(20).ToString("yyyy/MM/dd");
                 Ui.Raise(end, "OnLeave");
                 Ui.Answers(DialogResult.Yes);
-                Control<Button>(form, "btnRegist").PerformClick();
+                Ui.Get<Button>(form, "btnRegist").PerformClick();
                 Assert.Equal(new[] { "予約を登録しますが、よろしいですか？", "登録しました" }, Ui.Messages);
                 Assert.Equal(DateTime.Today.AddDays(10).ToString("yyyy-MM-dd") + "\t" + DateTime.Today.AddDays(20).ToString("yyyy-MM-dd"),
                     Ui.Sql("SELECT StartDate, EndDate FROM DepositOrderBook_Date WHERE PurchaserCD = 1002"));
@@ -79,7 +79,7 @@ namespace Tests
             {
                 Ui.Sql("UPDATE DepositOrderBook_Date SET StartDate = CURDATE() - INTERVAL 1 DAY WHERE PurchaserCD = 1002");
                 var form = OpenWith(1);
-                Control<Button>(form, "btnRegist").PerformClick();
+                Ui.Get<Button>(form, "btnRegist").PerformClick();
                 Assert.Equal(new[] { "変更日を修正しませんでした。" }, Ui.Messages);
             });
         }
@@ -90,18 +90,18 @@ namespace Tests
             Ui.Run(() =>
             {
                 var form = Ui.Open();
-                Control<Button>(form, "btnDelete").PerformClick();
+                Ui.Get<Button>(form, "btnDelete").PerformClick();
                 Assert.Equal(new[] { "仕入先を選択してください" }, Ui.Messages);
 
                 Ui.Messages.Clear();
                 Ui.Get<ExtComboBox>(form, "cboPurchaserCD").SelectedIndex = 0;
                 ClickList(form, 0);
                 Ui.Answers(DialogResult.Yes);
-                Control<Button>(form, "btnDelete").PerformClick();
-                Control<ListBox>(form, "txtLoginType").SelectedIndex = 1;
+                Ui.Get<Button>(form, "btnDelete").PerformClick();
+                Ui.Get<ListBox>(form, "txtLoginType").SelectedIndex = 1;
                 ClickList(form, 3);
                 Ui.Answers(DialogResult.Yes);
-                Control<Button>(form, "btnDelete").PerformClick();
+                Ui.Get<Button>(form, "btnDelete").PerformClick();
                 Assert.Equal(new[] { "発注スケジュールを削除します。よろしいですか？", "発注スケジュールを削除しました。",
                     "発注スケジュールを削除します。よろしいですか？", "発注スケジュールを削除しました。" }, Ui.Messages);
                 Assert.Equal(new[] { "全店|1", "全店|2" }, Rows(form, "fpsShow", 2, 3));
@@ -123,11 +123,11 @@ namespace Tests
                     Ui.Click(grid, 20, 24 + 5);
                     Ui.Raise(grid, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 20, 24 + 5, 0));
                 });
-                Control<Button>(form, "btnShow").PerformClick();
+                Ui.Get<Button>(form, "btnShow").PerformClick();
                 string start = DateTime.Today.AddDays(30).ToString("yyyy/MM/dd");
                 Assert.Equal(new[] { "1002", "東京物産", start, "" }, shown);
-                Assert.Equal("東京物産", Control<TextBox>(form, "txtPurchaserNM").Text);
-                Assert.Equal(start, Control<TextBox>(form, "txtStartDate").Text);
+                Assert.Equal("東京物産", Ui.Get<TextBox>(form, "txtPurchaserNM").Text);
+                Assert.Equal(start, Ui.Get<TextBox>(form, "txtStartDate").Text);
                 Assert.Equal(new[] { "全店|1|||木||||" }, List(form));
                 Assert.Contains("一覧完了", Log());
             });
@@ -150,14 +150,14 @@ namespace Tests
                     Ui.Get<Button>(list, "btnDelete").PerformClick();
                     Ui.Get<Button>(list, "btnClose").PerformClick();
                 });
-                Control<Button>(form, "btnShow").PerformClick();
+                Ui.Get<Button>(form, "btnShow").PerformClick();
                 Assert.Equal(new[] { "その予約を使用していますが、削除してよろしいですか？", "発注スケジュールを削除しました。",
                     "発注スケジュールを削除します。よろしいですか？", "発注スケジュールを削除しました。" }, Ui.Messages);
                 Assert.Equal("0\t0", Ui.Sql("SELECT (SELECT COUNT(*) FROM DepositOrderBook_Date), (SELECT COUNT(*) FROM DepositOrderBook_Schedule)"));
                 Assert.Contains("ベンダーCD：1002  ベンダー名：東京物産", Log());
 
                 Ui.Messages.Clear();
-                Control<Button>(form, "btnShow").PerformClick();
+                Ui.Get<Button>(form, "btnShow").PerformClick();
                 Assert.Equal(new[] { "予約情報はありません。" }, Ui.Messages);
             });
         }
@@ -168,12 +168,12 @@ namespace Tests
             Ui.Run(() =>
             {
                 var form = Ui.Open();
-                Control<Button>(form, "btnStop").PerformClick();
+                Ui.Get<Button>(form, "btnStop").PerformClick();
                 Ui.Get<ExtComboBox>(form, "cboPurchaserCD").SelectedIndex = 0;
                 Ui.Answers(DialogResult.Yes);
-                Control<Button>(form, "btnStop").PerformClick();
+                Ui.Get<Button>(form, "btnStop").PerformClick();
                 Assert.Equal(new[] { "仕入先を選択してください", "中止します、よろしいですか？" }, Ui.Messages);
-                Assert.Equal("", Control<TextBox>(form, "txtPurchaserNM").Text);
+                Assert.Equal("", Ui.Get<TextBox>(form, "txtPurchaserNM").Text);
                 Assert.Equal("0", Ui.Sql("SELECT COUNT(*) FROM wrkOrderBook_Schedule"));
             });
         }
@@ -185,10 +185,10 @@ namespace Tests
             {
                 var form = Ui.Open();
                 Ui.Answers(DialogResult.Cancel);
-                Control<Button>(form, "btnClose").PerformClick();
+                Ui.Get<Button>(form, "btnClose").PerformClick();
                 Assert.True(form.Visible);
                 Ui.Answers(DialogResult.OK);
-                Control<Button>(form, "btnClose").PerformClick();
+                Ui.Get<Button>(form, "btnClose").PerformClick();
                 Assert.True(form.IsDisposed || !form.Visible);
                 Assert.Equal(new[] { "終了して、よろしいですか？", "終了して、よろしいですか？" }, Ui.Messages);
                 Assert.Contains("予約スケジュール画面閉じる", Log());

@@ -58,7 +58,7 @@ namespace Tests
                 PickWeekday(form, 2);
                 Tick(form, 0, 4);
                 Tick(form, 0, 6);
-                Ui.Raise(Control<FpSpread>(form, "fpnouhinnList"), "OnLeave");
+                Ui.Raise(Ui.Get<FpSpread>(form, "fpnouhinnList"), "OnLeave");
                 Assert.Equal("0\t0\t0\t0\t0\t1\t0\n0\t0\t0\t0\t1\t0\t0", Ui.Sql(
                     "SELECT Delivery_1, Delivery_2, Delivery_3, Delivery_4, Delivery_5, Delivery_6, Delivery_7 FROM wrkOrderBook_Schedule " +
                     "WHERE Schedulelevel = 0 AND OrderWeekday = 2 ORDER BY TimesID"));
@@ -73,11 +73,11 @@ namespace Tests
                 var form = OpenWith(0);
                 Assert.False((bool)Ui.Call(form, "CheckSchedule"));
                 Tick(form, 1, 1);
-                Ui.Raise(Control<FpSpread>(form, "fpnouhinnList"), "OnLeave");
+                Ui.Raise(Ui.Get<FpSpread>(form, "fpnouhinnList"), "OnLeave");
                 Assert.True((bool)Ui.Call(form, "CheckSchedule"));
 
                 form = OpenWith(1);
-                TextBox time = Control<TextBox>(form, "txtGetLetterTime");
+                TextBox time = Ui.Get<TextBox>(form, "txtGetLetterTime");
                 time.Text = "11:00";
                 Ui.Raise(time, "OnKeyPress", new KeyPressEventArgs('\r'));
                 Assert.True((bool)Ui.Call(form, "CheckSchedule"));

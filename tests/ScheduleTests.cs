@@ -31,26 +31,21 @@ namespace Tests
             return Rows(form, "fpsShow", 2, 3, 4, 5, 6, 7, 8, 9, 10);
         }
 
-        internal static T Control<T>(frmDepositOrderSchedule form, string name)
-        {
-            return Ui.Get<T>(form, name);
-        }
-
         /// <summary>Clicks a row of the list, or a day of the delivery grid (208 wide as designed, first column 16).</summary>
         internal static void ClickList(frmDepositOrderSchedule form, int row)
         {
-            Ui.Click(Control<FpSpread>(form, "fpsShow"), 50, 24 + row * 20 + 5);
+            Ui.Click(Ui.Get<FpSpread>(form, "fpsShow"), 50, 24 + row * 20 + 5);
         }
 
         internal static void Tick(frmDepositOrderSchedule form, int row, int weekday)
         {
-            FpSpread grid = Control<FpSpread>(form, "fpnouhinnList");
+            FpSpread grid = Ui.Get<FpSpread>(form, "fpnouhinnList");
             Ui.Click(grid, (int)((16 + (weekday - 1) * 24 + 12) * grid.Width / 208f), row * 20 + 5);
         }
 
         internal static void PickWeekday(frmDepositOrderSchedule form, int weekday)
         {
-            RadioButton button = Control<RadioButton>(form, "rbtnOrderWeekday" + weekday);
+            RadioButton button = Ui.Get<RadioButton>(form, "rbtnOrderWeekday" + weekday);
             button.PerformClick();
             Ui.Raise(button, "OnLeave");
         }
@@ -61,14 +56,14 @@ namespace Tests
             Ui.Run(() =>
             {
                 var form = OpenWith(0);
-                Assert.Equal("1001", Control<TextBox>(form, "txtPurchaserCD").Text);
-                Assert.Equal("北海食品", Control<TextBox>(form, "txtPurchaserNM").Text);
-                Assert.Equal("EOS", Control<TextBox>(form, "txtEOSClassification").Text);
-                Assert.True(Control<CheckBox>(form, "chkTimesCorrespond").Checked);
-                Assert.False(Control<CheckBox>(form, "chkAppointmentCorrespond").Checked);
-                Assert.Equal("2", Control<ComboBox>(form, "cboNumberOfTimes").Text);
-                Assert.Equal("09:00", Control<TextBox>(form, "txtTime").Text);
-                Assert.Equal("", Control<TextBox>(form, "txtStartDate").Text);
+                Assert.Equal("1001", Ui.Get<TextBox>(form, "txtPurchaserCD").Text);
+                Assert.Equal("北海食品", Ui.Get<TextBox>(form, "txtPurchaserNM").Text);
+                Assert.Equal("EOS", Ui.Get<TextBox>(form, "txtEOSClassification").Text);
+                Assert.True(Ui.Get<CheckBox>(form, "chkTimesCorrespond").Checked);
+                Assert.False(Ui.Get<CheckBox>(form, "chkAppointmentCorrespond").Checked);
+                Assert.Equal("2", Ui.Get<ComboBox>(form, "cboNumberOfTimes").Text);
+                Assert.Equal("09:00", Ui.Get<TextBox>(form, "txtTime").Text);
+                Assert.Equal("", Ui.Get<TextBox>(form, "txtStartDate").Text);
                 Assert.Equal(new[] { "全店|1||水|||||", "全店|2||木|||||", "北海道|1||金|||||", "北海道|2|||||||" }, List(form));
                 Assert.Equal(new[] { "1|False|False|False|False|False|False|False", "2|False|False|False|False|False|False|False" },
                     Rows(form, "fpnouhinnList", 0, 1, 2, 3, 4, 5, 6, 7));
@@ -82,19 +77,19 @@ namespace Tests
             Ui.Run(() =>
             {
                 var form = Ui.Open();
-                TextBox code = Control<TextBox>(form, "txtPurchaserCD");
+                TextBox code = Ui.Get<TextBox>(form, "txtPurchaserCD");
                 code.Text = "1002";
                 Ui.Raise(code, "OnValidated");
-                Assert.Equal("東京物産", Control<TextBox>(form, "txtPurchaserNM").Text);
-                Assert.True(Control<CheckBox>(form, "chkAppointmentCorrespond").Checked);
-                Assert.Equal(DateTime.Today.AddDays(30).ToString("yyyy/MM/dd"), Control<TextBox>(form, "txtStartDate").Text);
+                Assert.Equal("東京物産", Ui.Get<TextBox>(form, "txtPurchaserNM").Text);
+                Assert.True(Ui.Get<CheckBox>(form, "chkAppointmentCorrespond").Checked);
+                Assert.Equal(DateTime.Today.AddDays(30).ToString("yyyy/MM/dd"), Ui.Get<TextBox>(form, "txtStartDate").Text);
                 Assert.Equal(new[] { "全店|1|||木||||" }, List(form));
 
                 code.Text = "9999";
                 Ui.Raise(code, "OnValidated");
                 Assert.Equal(new[] { "仕入先CDがない" }, Ui.Messages);
                 Assert.Equal("", code.Text);
-                Assert.Equal("", Control<TextBox>(form, "txtPurchaserNM").Text);
+                Assert.Equal("", Ui.Get<TextBox>(form, "txtPurchaserNM").Text);
             });
         }
 
@@ -104,11 +99,11 @@ namespace Tests
             Ui.Run(() =>
             {
                 var form = OpenWith(0);
-                Control<ListBox>(form, "txtLoginType").SelectedIndex = 9;
-                ExtComboBox departments = Control<ExtComboBox>(form, "cboDepCD");
-                ExtComboBox stores = Control<ExtComboBox>(form, "cboDeliveryDestinationCD");
-                Assert.True(departments.Enabled && stores.Enabled && Control<TextBox>(form, "txtDepCD").Enabled);
-                Assert.False(Control<ExtComboBox>(form, "cboRegionCD").Enabled);
+                Ui.Get<ListBox>(form, "txtLoginType").SelectedIndex = 9;
+                ExtComboBox departments = Ui.Get<ExtComboBox>(form, "cboDepCD");
+                ExtComboBox stores = Ui.Get<ExtComboBox>(form, "cboDeliveryDestinationCD");
+                Assert.True(departments.Enabled && stores.Enabled && Ui.Get<TextBox>(form, "txtDepCD").Enabled);
+                Assert.False(Ui.Get<ExtComboBox>(form, "cboRegionCD").Enabled);
                 Assert.Equal(new[] { "1", "2", "10" }, departments.Items.Cast<object>().Select(i => i.ToString()));
                 Assert.Equal(3, stores.Items.Count);
                 Assert.Empty(Ui.Messages);
@@ -121,15 +116,15 @@ namespace Tests
             Ui.Run(() =>
             {
                 var form = OpenWith(0);
-                Control<ListBox>(form, "txtLoginType").SelectedIndex = 1;
-                Control<ExtComboBox>(form, "cboRegionCD").SelectedIndex = 1;
-                Assert.Equal("関東", Control<TextBox>(form, "txtRegionNM").Text);
+                Ui.Get<ListBox>(form, "txtLoginType").SelectedIndex = 1;
+                Ui.Get<ExtComboBox>(form, "cboRegionCD").SelectedIndex = 1;
+                Assert.Equal("関東", Ui.Get<TextBox>(form, "txtRegionNM").Text);
                 Assert.Equal(new[] { "全店|1", "全店|2", "北海道|1", "北海道|2", "関東|1", "関東|2" }, Rows(form, "fpsShow", 2, 3));
-                SheetView list = Control<FpSpread>(form, "fpsShow").ActiveSheet;
+                SheetView list = Ui.Get<FpSpread>(form, "fpsShow").ActiveSheet;
                 Assert.Equal(5, list.ActiveRowIndex);
                 Assert.Equal(System.Drawing.Color.FromArgb(135, 206, 250).ToArgb(), list.Rows[5].BackColor.ToArgb());
 
-                TextBox code = Control<TextBox>(form, "txtRegionCD");
+                TextBox code = Ui.Get<TextBox>(form, "txtRegionCD");
                 code.Text = "3";
                 Ui.Raise(code, "OnValidated");
                 Assert.Contains("関西|1", Rows(form, "fpsShow", 2, 3));
@@ -145,18 +140,18 @@ namespace Tests
             Ui.Run(() =>
             {
                 var form = OpenWith(2);
-                ListBox types = Control<ListBox>(form, "txtLoginType");
+                ListBox types = Ui.Get<ListBox>(form, "txtLoginType");
                 types.SelectedIndex = 2;
-                Control<ExtComboBox>(form, "cboPriceList").SelectedIndex = 1;
+                Ui.Get<ExtComboBox>(form, "cboPriceList").SelectedIndex = 1;
                 types.SelectedIndex = 4;
-                TextBox department = Control<TextBox>(form, "txtDepCD");
+                TextBox department = Ui.Get<TextBox>(form, "txtDepCD");
                 department.Text = "010";
                 Ui.Raise(department, "OnLeave");
                 types.SelectedIndex = 9;
-                Control<ExtComboBox>(form, "cboDepCD").SelectedIndex = 0;
-                Control<ExtComboBox>(form, "cboDeliveryDestinationCD").SelectedIndex = 1;
+                Ui.Get<ExtComboBox>(form, "cboDepCD").SelectedIndex = 0;
+                Ui.Get<ExtComboBox>(form, "cboDeliveryDestinationCD").SelectedIndex = 1;
                 Assert.Equal(new[] { "0|全店", "2|特売売価", "4|洗剤", "9|20:新宿店/青果" }, Rows(form, "fpsShow", 0, 2));
-                Assert.Equal(3, Control<FpSpread>(form, "fpsShow").ActiveSheet.ActiveRowIndex);
+                Assert.Equal(3, Ui.Get<FpSpread>(form, "fpsShow").ActiveSheet.ActiveRowIndex);
                 Assert.Empty(Ui.Messages);
             });
         }
@@ -167,13 +162,13 @@ namespace Tests
             Ui.Run(() =>
             {
                 var form = OpenWith(0);
-                ComboBox number = Control<ComboBox>(form, "cboNumberOfTimes");
+                ComboBox number = Ui.Get<ComboBox>(form, "cboNumberOfTimes");
                 number.SelectedIndex = 2;
                 Assert.Equal(new[] { "全店|1", "全店|2", "全店|3", "北海道|1", "北海道|2", "北海道|3" }, Rows(form, "fpsShow", 2, 3));
-                Assert.Equal(3, Control<ExtComboBox>(form, "cboTimes").Items.Count);
+                Assert.Equal(3, Ui.Get<ExtComboBox>(form, "cboTimes").Items.Count);
                 number.SelectedIndex = 0;
                 Assert.Equal(new[] { "全店|1", "北海道|1" }, Rows(form, "fpsShow", 2, 3));
-                Assert.Equal(1, Control<ExtComboBox>(form, "cboTimes").Items.Count);
+                Assert.Equal(1, Ui.Get<ExtComboBox>(form, "cboTimes").Items.Count);
             });
         }
 
@@ -183,16 +178,16 @@ namespace Tests
             Ui.Run(() =>
             {
                 var form = OpenWith(0);
-                ExtComboBox round = Control<ExtComboBox>(form, "cboTimes");
+                ExtComboBox round = Ui.Get<ExtComboBox>(form, "cboTimes");
                 round.Text = "2";
-                Assert.Equal("15:00", Control<TextBox>(form, "txtTime").Text);
-                TextBox time = Control<TextBox>(form, "txtGetLetterTime");
+                Assert.Equal("15:00", Ui.Get<TextBox>(form, "txtTime").Text);
+                TextBox time = Ui.Get<TextBox>(form, "txtGetLetterTime");
                 time.Text = "16:30";
                 Ui.Raise(time, "OnKeyPress", new KeyPressEventArgs('\r'));
-                Assert.Equal("16:30", Control<TextBox>(form, "txtTime").Text);
+                Assert.Equal("16:30", Ui.Get<TextBox>(form, "txtTime").Text);
                 round.Text = "1";
                 round.Text = "2";
-                Assert.Equal("16:30", Control<TextBox>(form, "txtTime").Text);
+                Assert.Equal("16:30", Ui.Get<TextBox>(form, "txtTime").Text);
                 foreach (string bad in new[] { "25:00", "9-30" })
                 {
                     time.Text = bad;
@@ -213,7 +208,7 @@ namespace Tests
                 Tick(form, 0, 3);
                 Tick(form, 0, 4);
                 Tick(form, 1, 7);
-                Ui.Raise(Control<FpSpread>(form, "fpnouhinnList"), "OnLeave");
+                Ui.Raise(Ui.Get<FpSpread>(form, "fpnouhinnList"), "OnLeave");
                 PickWeekday(form, 1);
                 PickWeekday(form, 2);
                 Assert.Equal(new[] { "1|False|False|True|False", "2|False|False|False|False" }, Rows(form, "fpnouhinnList", 0, 1, 2, 3, 4));
@@ -228,18 +223,18 @@ namespace Tests
             Ui.Run(() =>
             {
                 var form = OpenWith(0);
-                Control<ListBox>(form, "txtLoginType").SelectedIndex = 2;
-                Control<ExtComboBox>(form, "cboPriceList").SelectedIndex = 0;
+                Ui.Get<ListBox>(form, "txtLoginType").SelectedIndex = 2;
+                Ui.Get<ExtComboBox>(form, "cboPriceList").SelectedIndex = 0;
                 PickWeekday(form, 2);
                 ClickList(form, 2);
-                Assert.Equal(System.Drawing.Color.FromArgb(135, 206, 250).ToArgb(), Control<FpSpread>(form, "fpsShow").ActiveSheet.Rows[2].BackColor.ToArgb());
+                Assert.Equal(System.Drawing.Color.FromArgb(135, 206, 250).ToArgb(), Ui.Get<FpSpread>(form, "fpsShow").ActiveSheet.Rows[2].BackColor.ToArgb());
                 Assert.Equal(new[] { "1|False|False|False|False|False|True|False", "2|False|False|False|False|False|False|False" },
                     Rows(form, "fpnouhinnList", 0, 1, 2, 3, 4, 5, 6, 7));
 
                 ClickList(form, 4);
                 Assert.Equal("標準売価", Rows(form, "fpsShow", 2)[4]);
                 Tick(form, 0, 2);
-                Ui.Raise(Control<FpSpread>(form, "fpnouhinnList"), "OnLeave");
+                Ui.Raise(Ui.Get<FpSpread>(form, "fpnouhinnList"), "OnLeave");
                 PickWeekday(form, 2);
                 Assert.Equal(new[] { "全店|1||水", "全店|2||木", "北海道|1||金", "北海道|2||", "標準売価|1||月", "標準売価|2||" },
                     List(form).Select(r => string.Join("|", r.Split('|').Take(4))));
@@ -253,8 +248,8 @@ namespace Tests
             Ui.Run(() =>
             {
                 var form = OpenWith(0);
-                TextBox start = Control<TextBox>(form, "txtStartDate");
-                TextBox end = Control<TextBox>(form, "txtEndDate");
+                TextBox start = Ui.Get<TextBox>(form, "txtStartDate");
+                TextBox end = Ui.Get<TextBox>(form, "txtEndDate");
                 DateTime day = DateTime.Today.AddDays(5);
                 start.Text = day.Year + "/" + day.Month + "/" + day.Day;
                 Ui.Raise(start, "OnLeave");

@@ -155,8 +155,7 @@ namespace Tests
         /// <summary>Raises a control's event the way the control itself does (OnLeave, OnValidated, ...).</summary>
         public static void Raise(Control control, string onEvent, EventArgs args = null)
         {
-            MethodInfo method = typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { args == null ? typeof(EventArgs) : args.GetType() }, null)
-                ?? control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo method = typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { args == null ? typeof(EventArgs) : args.GetType() }, null);
             method.Invoke(control, new object[] { args ?? EventArgs.Empty });
         }
 
