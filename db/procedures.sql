@@ -219,6 +219,7 @@ BEGIN
 END //
 
 -- Delivery "n" (1..7) ticks Delivery_n of that group, round and order weekday; "9n" clears it.
+-- The list's weekday columns are kept current, so that 登録 drops only rounds and groups that are empty.
 CREATE PROCEDURE sp_SetOrderSchedulesData(Schedulelevel VARCHAR(10), PurchaserCD VARCHAR(10), WeekDay VARCHAR(10),
     RegionCD VARCHAR(20), Cataloguel VARCHAR(20), PriceList VARCHAR(20), GroupCD VARCHAR(20), DepCD VARCHAR(20),
     DeliveryDestination VARCHAR(20), Delivery VARCHAR(10), TimesID VARCHAR(10))
@@ -237,6 +238,7 @@ BEGIN
     WHERE s.Schedulelevel = vLevel AND s.OrderWeekday = CAST(WeekDay AS SIGNED) AND s.TimesID = vTimes
       AND fnGroupMatch(vLevel, s.RegionCD, s.Catalogue, s.PriceList, s.GroupCD, s.DepCD, s.DeliveryDestinationCD,
           fnCode(RegionCD), fnCode(Cataloguel), fnCode(PriceList), fnCode(GroupCD), fnCode(DepCD), fnCode(DeliveryDestination));
+    CALL sp_SetWorkNohinWeekday(vLevel);
   END IF;
 END //
 

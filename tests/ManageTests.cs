@@ -33,14 +33,18 @@ namespace Tests
                 var form = OpenWith(0);
                 Ui.Get<ComboBox>(form, "cboNumberOfTimes").SelectedIndex = 2;
                 Ui.Get<ListBox>(form, "txtLoginType").SelectedIndex = 1;
+                Ui.Get<ExtComboBox>(form, "cboRegionCD").SelectedIndex = 2;
                 Ui.Get<ExtComboBox>(form, "cboRegionCD").SelectedIndex = 1;
+                Tick(form, 0, 3);
+                Ui.Raise(Ui.Get<FpSpread>(form, "fpnouhinnList"), "OnLeave");
                 EnterStart(form, DateTime.Today.AddDays(7));
                 Ui.Answers(DialogResult.Yes);
                 Ui.Get<Button>(form, "btnRegist").PerformClick();
                 Assert.Equal(new[] { "登録します、よろしいですか？", "登録しました" }, Ui.Messages);
                 Assert.Equal(DateTime.Today.AddDays(7).ToString("yyyy-MM-dd") + "\tNULL", Ui.Sql("SELECT StartDate, EndDate FROM DepositOrderBook_Date WHERE PurchaserCD = 1001"));
-                Assert.Equal("0\t全店\t1\n0\t全店\t2\n1\t北海道\t1\n1\t北海道\t2", Ui.Sql(
+                Assert.Equal("0\t全店\t1\n0\t全店\t2\n1\t北海道\t1\n1\t北海道\t2\n1\t関東\t1\n1\t関東\t2", Ui.Sql(
                     "SELECT DISTINCT Schedulelevel, NohinText, TimesID FROM DepositOrderBook_Schedule WHERE PurchaserCD = 1001 ORDER BY 1, 2, 3"));
+                Assert.Equal("1", Ui.Sql("SELECT Delivery_3 FROM DepositOrderBook_Schedule WHERE PurchaserCD = 1001 AND RegionCD = 2 AND TimesID = 1 AND OrderWeekday = 1"));
                 Assert.Equal("1\t09:00\n2\t15:00", Ui.Sql("SELECT TimesID, GetLetterTime FROM DepositOrderBook_GetLetter WHERE PurchaserCD = 1001"));
                 Assert.Contains("ベンダーCD：1001  ベンダー名：北海食品  変更期間：" + DateTime.Today.AddDays(7).ToString("yyyy/MM/dd") + "～  登録されました。", Log());
                 Assert.Equal("", Ui.Get<ExtComboBox>(form, "cboPurchaserCD").Text);
