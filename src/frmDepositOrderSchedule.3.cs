@@ -618,6 +618,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
                 string strPurchaserNm = this.txtPurchaserNM.Text.ToString().Trim();
                 string strUserData;
                 string strSql;
+                string strDelScheduleSql = string.Empty;
                 int po_i;
                 int po_j;
 
@@ -711,10 +712,9 @@ namespace TRIAL.WELLATRA.OrderPurchase
                                 else
                                 {
                                     // When the start date has changed, the schedule content must
-                                    // also differ. After the user confirms, query 20 deletes the
-                                    // supplier's rows. That delete runs in its own ExecuteSQL
-                                    // call, separate from the registration below, so a later
-                                    // failure does not bring the deleted rows back.
+                                    // also differ. After the user confirms, query 20's delete of the
+                                    // supplier's rows is put before query 15, so both run in one
+                                    // transaction and a failure of the update keeps the rows.
                                     if (!CheckSchedule())
                                     {
                                         System.Windows.Forms.MessageBox.Show("スケジュール内容は変更してないので、登録できません。", "発注スケジュール予約", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
@@ -726,11 +726,8 @@ namespace TRIAL.WELLATRA.OrderPurchase
                                     {
                                         try
                                         {
-                                            string strDelScheduleSql = this.getstrSql(20);
+                                            strDelScheduleSql = this.getstrSql(20);
                                             strDelScheduleSql = strDelScheduleSql.Replace("@supplier", strPurchaserCD);
-                                            dba.Open();
-                                            dba.ExecuteSQL(strDelScheduleSql, TranType.Transaction);
-                                            dba.Close();
                                         }
                                         catch (System.Exception ex)
                                         {
@@ -747,7 +744,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
                             // Query 15 updates an existing period. Query 17 at the new-purchaser
                             // branch inserts a new one.
                             if (pUp == DialogResult.Yes)
-                                strSql = this.getstrSql(15);
+                                strSql = strDelScheduleSql + this.getstrSql(15);
                             else
                                 return;
                         }

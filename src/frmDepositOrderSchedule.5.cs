@@ -435,10 +435,13 @@ namespace TRIAL.WELLATRA.OrderPurchase
 			{
 				switch (m_strOrderType)
 				{
-					// Generic leaves region, group, department and destination as empty strings.
-					// Catalogue and price list keep their "-1" defaults.
+					// Generic sends "-1" for every code, as the writer does.
 					case ("0"):      //generic
 						intSchedulelevel = 0;
+						strRegionCD="-1";
+						strGroupCD="-1";
+						strDepCD="-1";
+						strDeliveryDestinationCD="-1";
                         break;
 					case ("1"):      //regional
 						intSchedulelevel = 1;
@@ -570,8 +573,8 @@ namespace TRIAL.WELLATRA.OrderPurchase
 			float lie=0;
 			string strTimesID=string.Empty;
 			string strRegionCD=string.Empty;
-			string strCatalogue=string.Empty;
-			string strPriceList=string.Empty;
+			string strCatalogue="-1";
+			string strPriceList="-1";
 			string strGroupCD=string.Empty;
 			string strDepCD=string.Empty;
 			string strDeliveryDestinationCD=string.Empty;
@@ -604,8 +607,8 @@ namespace TRIAL.WELLATRA.OrderPurchase
 						strDepCD="-1";                        
 						strDeliveryDestinationCD="-1";
 						break;
-					// Only the region is set here. Catalogue, price list, group, department and
-					// destination stay as empty strings, not "-1".
+					// Only the region is set here. Catalogue and price list keep their "-1"
+					// defaults, and group, department and destination stay empty, as in the reader.
 					case ("1"):     //regional 
 						type = 1;
 						strRegionCD=m_strRegionCD;

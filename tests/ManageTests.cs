@@ -77,7 +77,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J11_ReservationInUseNeedsAChangedPeriod()
+        public void J11_ReservationInUseNeedsAChangedPeriod_AChangedOneReplacesIt()
         {
             Ui.Run(() =>
             {
@@ -85,6 +85,16 @@ namespace Tests
                 var form = OpenWith(1);
                 Ui.Get<Button>(form, "btnRegist").PerformClick();
                 Assert.Equal(new[] { "変更日を修正しませんでした。" }, Ui.Messages);
+
+                Ui.Messages.Clear();
+                EnterStart(form, DateTime.Today.AddDays(5));
+                Tick(form, 0, 5);
+                Ui.Raise(Ui.Get<FpSpread>(form, "fpnouhinnList"), "OnLeave");
+                Ui.Answers(DialogResult.Yes);
+                Ui.Get<Button>(form, "btnRegist").PerformClick();
+                Assert.Equal(new[] { "すでに別の予約がありますが、その予約を取り消して新規登録しますが、よろしいですか？", "登録しました" }, Ui.Messages);
+                Assert.Equal(DateTime.Today.AddDays(5).ToString("yyyy-MM-dd"), Ui.Sql("SELECT StartDate FROM DepositOrderBook_Date WHERE PurchaserCD = 1002"));
+                Assert.Equal("1,3", Ui.Sql("SELECT GROUP_CONCAT(OrderWeekday ORDER BY 1) FROM DepositOrderBook_Schedule WHERE PurchaserCD = 1002 AND Delivery_5 = 1"));
             });
         }
 
