@@ -27,9 +27,10 @@ namespace TRIAL.WELLATRA.OrderPurchase
         private void btnClose_Click(object sender, System.EventArgs e)
         {
             // Close raises the Closing event first, and that handler asks the user to confirm.
-            // This log line is written whether the user confirmed or cancelled.
+            // This log line is written only when the user confirmed and the form closed.
             this.Close();
-            this.WriteLog(false, "予約スケジュール画面閉じる", "");
+            if (!this.Visible)
+                this.WriteLog(false, "予約スケジュール画面閉じる", "");
         }
 
         private void frmDepositOrderSchedule_Load(object sender, System.EventArgs e)
@@ -154,7 +155,6 @@ namespace TRIAL.WELLATRA.OrderPurchase
             if (System.Windows.Forms.MessageBox.Show(this.strCancel, this.strLabel, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
             {
                 e.Cancel = true;
-                WriteLog(false, "予約スケジュール画面閉じる", "");
             }
         }
         //======================
@@ -327,10 +327,11 @@ namespace TRIAL.WELLATRA.OrderPurchase
                 this.funOrderSelect();
                 this.fpspreadformat();
             }
-            catch
+            catch (Exception ex)
             {
-                // Any failure here is swallowed and the login type index falls back to 0.
+                // On any failure the error is shown and the login type index falls back to 0.
                 this.intLoginTypeIndex = 0;
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

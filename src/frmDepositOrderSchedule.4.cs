@@ -257,6 +257,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
             DBAccess objDBOB = new DBAccess(objIniFileOB, "dbOrder_TM");
             objDBOB.Open();
             objDBOB.ExecuteForDataSet(CommandType.Text,strSql, "delOrderSchedeleDate");
+            objDBOB.Close();
 
             // Runs last so the mode-dependent selectors start out disabled and blank.
             setLoginTypeEnableAndNull();

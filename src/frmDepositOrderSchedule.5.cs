@@ -68,7 +68,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
                     }
 
                                 // When the setting is on, the largest TimesID of 1 or more is
-                                // shown. With no rows, the count falls back to 1.
+                                // shown. With no such row, the count falls back to 1.
                                 if (this.labTimesCorrespond.Text == "1")
                     {
                         cboNumberOfTimes.Visible = true;
@@ -77,9 +77,9 @@ namespace TRIAL.WELLATRA.OrderPurchase
                         String sortOrder = "TimesID DESC";
                         DataRow[] foundRows;
                         foundRows = GetTimeID.Select(filterExpression, sortOrder);
-                        // The check counts every row, not the filtered ones, so rows that all have
-                        // a TimesID below 1 leave foundRows empty and indexing it throws.
-                        if (GetTimeID.Rows.Count == 0)
+                        // The check counts the filtered rows, so rows that all have a TimesID
+                        // below 1 also fall back to 1.
+                        if (foundRows.Length == 0)
                         {
                             cboNumberOfTimes.Text = "1";
                         }
@@ -327,9 +327,10 @@ namespace TRIAL.WELLATRA.OrderPurchase
 					String strLevel=strTime.Substring(2,1);
 					String strMinute=strTime.Substring(3,2);
 
-					// An hour of 24 passes the test, so "24:00" counts as valid, while a minute of
-					// 60 or more is rejected.
-					if(Convert.ToInt16(strHour)>24 || strLevel!=":" || Convert.ToInt16(strMinute)>59)
+					// An hour of 24 passes the test only as "24:00", while a minute of 60 or more
+					// is rejected.
+					if(Convert.ToInt16(strHour)>24 || strLevel!=":" || Convert.ToInt16(strMinute)>59
+						|| (Convert.ToInt16(strHour)==24 && Convert.ToInt16(strMinute)>0))
 						return false;
 					else
 						return true;

@@ -381,9 +381,13 @@ namespace TRIAL.WELLATRA.OrderPurchase {
 						DBAccess dba=new DBAccess(file,"dbOrder_TM");
 						dba.Open();
 						// The grid row is removed only after the stored procedure returns. If it
-						// throws, the row stays and the error is logged.
-						dba.ExecuteStoredProcedure("sp_OrderSchedulesDelete",sqlParameter,TranType.NONE);
-						dba.Close();
+						// throws, the row stays, the connection is closed and the error is logged.
+						try {
+							dba.ExecuteStoredProcedure("sp_OrderSchedulesDelete",sqlParameter,TranType.NONE);
+						}
+						finally {
+							dba.Close();
+						}
 						MessageBox.Show(strDeleted,strLabel,MessageBoxButtons.OK, MessageBoxIcon.Question);
 						// Only the grid row is removed here. The other rows are not reloaded.
 						this.fpsShow.ActiveSheet.ActiveRow.Remove();

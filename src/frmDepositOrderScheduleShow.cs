@@ -426,8 +426,14 @@ namespace TRIAL.WELLATRA.OrderPurchase
 						// itself, not its parent like the scripts.
 						DBAccess	dbAccess = new DBAccess(iniFile,"dbSqllive_TM");
 						dbAccess.Open();
-						dbAccess.ExecuteSQL(strSql, TranType.DataAccess);
-						dbAccess.Close();
+						try
+						{
+							dbAccess.ExecuteSQL(strSql, TranType.DataAccess);
+						}
+						finally
+						{
+							dbAccess.Close();
+						}
 						#endregion
 						// The entry and completion log lines are written only after ExecuteSQL
 						// returns. The grid row is removed only after the success message.
