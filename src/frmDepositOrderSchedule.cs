@@ -40,9 +40,9 @@ namespace TRIAL.WELLATRA.OrderPurchase
         /// </summary>
         private System.Windows.Forms.TextBox txtPriceListNM;
         /// <summary>
-        /// laｂDeliveryDestinationNM
+        /// labDeliveryDestinationNM
         /// </summary>
-        private System.Windows.Forms.Label laｂDeliveryDestinationNM;
+        private System.Windows.Forms.Label labDeliveryDestinationNM;
         /// <summary>
         /// txtDeliveryDestinationNM
         /// </summary>
@@ -68,7 +68,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label labNumber;
         private System.Windows.Forms.Label labMail;
-        private System.Windows.Forms.Label labTimeｓNo;
+        private System.Windows.Forms.Label labTimesNo;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label4;
 
