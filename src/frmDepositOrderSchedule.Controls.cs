@@ -67,9 +67,9 @@ namespace TRIAL.WELLATRA.OrderPurchase {
 			// This runs only when the list has at least one row.
 			if(fpnouhinnList.Sheets[0].RowCount>=1) {
 				int intWeek;
-				int intWeekIndex=getTypeIndex(intLoginTypeIndex);
+				int intTypeIndex=getTypeIndex(intLoginTypeIndex);
 				intWeek=getTypeIndex(intChkWeekDay);
-				funUpdataSchedule(intWeek,intWeekIndex);
+				funUpdataSchedule(intWeek,intTypeIndex);
 			}
 		}
 
@@ -92,7 +92,7 @@ namespace TRIAL.WELLATRA.OrderPurchase {
 		private void WriteLog(bool isErrLog,string simpleMsg,string DetialMsg){
 			//ThreadSafe
 			if(this.InvokeRequired){
-				WriteLogHander handler = new WriteLogHander(WriteLog);
+				WriteLogHandler handler = new WriteLogHandler(WriteLog);
 				base.Invoke(handler,new object[]{isErrLog,simpleMsg,DetialMsg});
 			}else{
 				// The log is opened and closed on every call, so no handle stays open between
@@ -256,7 +256,7 @@ namespace TRIAL.WELLATRA.OrderPurchase {
 			}
 			else{
 				cboRegionCD.Text=strRegionCD;
-				this.txtRegionCD.Text=strRegionCD;;
+				this.txtRegionCD.Text=strRegionCD;
 			}
 
 		}
@@ -542,10 +542,9 @@ namespace TRIAL.WELLATRA.OrderPurchase {
 			fpsShow.Sheets[0].Rows[introwIndex].BackColor=Color.FromArgb(135, 206, 250);
 		}
 
-		private void CampInfor(string strText) {
+		private void funTextColorChange(string strText) {
 			for (int i = 0; i < fpsShow.Sheets[0].Rows.Count; i++) {
-				string cell = fpsShow.Sheets[0].Cells[i, 2].Text;
-				string strTemp = cell.ToString();
+				string strTemp = fpsShow.Sheets[0].Cells[i, 2].Text;
 				// Every matching row gets highlighted in turn, so the last match stays highlighted
 				// and active.
 				if (strText == strTemp) {
@@ -556,9 +555,9 @@ namespace TRIAL.WELLATRA.OrderPurchase {
 			}
 		}
 
-		private void funMarchColorChange() {
+		private void funMatchColorChange() {
 			int i=0;
-			int intWeekIndex=getTypeIndex(intLoginTypeIndex);
+			int intTypeIndex=getTypeIndex(intLoginTypeIndex);
 			string strText=string.Empty;
 			string strDepNM=string.Empty;
 			string sJpanCenterName=string.Empty;
@@ -568,20 +567,20 @@ namespace TRIAL.WELLATRA.OrderPurchase {
 			// The department code is the part of txtDepNM after the first '/'. If there is no '/',
 			// IndexOf returns -1 and the whole text is used.
 			string strDepCd=this.txtDepNM.Text.Substring(this.txtDepNM.Text.IndexOf("/")+1).ToString().Trim();
-			string userDepName=this.txtRegionNM.Text.ToString();
-			string userDeliveryDate=this.txtNouHinCD.Text.ToString();
+			string strRegionNM=this.txtRegionNM.Text.ToString();
+			string strDeliveryDestinationCD=this.txtNouHinCD.Text.ToString();
 			// The type chosen on screen picks the rule for finding the grid row to highlight. The
 			// comparisons here use the same "/" and ":" layout of column 2 that getInfo reads.
-			switch(intWeekIndex){
+			switch(intTypeIndex){
 				case 0://すべて
 					// For "all", row 0 is always the one highlighted.
 					funColorChange(0);
 					break;
 				case 1://地域
-					CampInfor(userDepName);
+					funTextColorChange(strRegionNM);
 					break;
 				case 4://部門
-					CampInfor(strDepCd);
+					funTextColorChange(strDepCd);
 					break;
 				case 5://部門＆地域
 					for (i =0 ; i<fpsShow.Sheets[0].Rows.Count;i++) {
@@ -606,7 +605,7 @@ namespace TRIAL.WELLATRA.OrderPurchase {
 						cIndex=strText.IndexOf(":");
 						if (cIndex>0 && mIndex==-1) {
 							sJpanCenterName=strText.Substring(0,cIndex).ToString().Trim();
-							if (userDeliveryDate == sJpanCenterName) {
+							if (strDeliveryDestinationCD == sJpanCenterName) {
                                 funColorChange(i);
                                 fpsShow.ActiveSheet.SetActiveCell(i, 2);
 							}
@@ -735,8 +734,6 @@ namespace TRIAL.WELLATRA.OrderPurchase {
 				string strSql=getstrSql(21); //時間一覧取得's
 				if (strSql=="")
 					return;
-				INIFile file=new INIFile(Directory.GetCurrentDirectory(),"setting.ini");
-				DBAccess dba=new DBAccess(file,"dbSqllive_TM");
 				DataTable dtMyTime=getDeDataTable(strSql,"getSchuduleTime");
 				if (dtMyTime==null)
 					return;

@@ -187,10 +187,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
 
                     string strPurchaser = this.cboPurchaserCD.Text.ToString().Trim();
 
-                    strPurchaserJuge = strPurchaserJuge.Replace("@supplier", strPurchaser);
-
                     INIFile iniFile = new INIFile(System.IO.Directory.GetCurrentDirectory(), "setting.ini");
-                    DBAccess dba = new DBAccess(iniFile, "dbSqllive_TM");
 
                     // Query 19 gets the literal purchaser code in place of @supplier and returns
                     // the current change period. Column 0 of the first row is the start date and
@@ -349,7 +346,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
                 this.funSelectedLoginIndex(intsetType);
                 this.funOrderSelect();
                 this.fpspreadformat();
-                this.funMarchColorChange();
+                this.funMatchColorChange();
             }
             catch (System.Exception ex)
             {
@@ -388,7 +385,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
                 this.funSelectedLoginIndex(intsetType);
                 this.funOrderSelect();
                 this.fpspreadformat();
-                this.funMarchColorChange();
+                this.funMatchColorChange();
             }
             catch (System.Exception ex)
             {
@@ -407,7 +404,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
                 this.funSelectedLoginIndex(intsetType);
                 this.funOrderSelect();
                 this.fpspreadformat();
-                this.funMarchColorChange();
+                this.funMatchColorChange();
             }
             catch (System.Exception ex)
             {
@@ -447,7 +444,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
                 this.funSelectedLoginIndex(intsetType);
                 this.funOrderSelect();
                 this.fpspreadformat();
-                this.funMarchColorChange();
+                this.funMatchColorChange();
 
             }
             catch (System.Exception ex)
@@ -460,21 +457,20 @@ namespace TRIAL.WELLATRA.OrderPurchase
         {
             try
             {
-                DataTable dt;
-                SqlParameter[] bytParm;
+                SqlParameter[] objParams;
                 clsDepositSetStoredParameter setParm = new clsDepositSetStoredParameter();
 
                 // Convert.ToInt32 throws on a non-numeric count. The exception is caught below and
                 // shown as a message.
-                bytParm = setParm.setDepositSqlParameter(Convert.ToInt32(this.cboNumberOfTimes.Text.ToString().Trim()), "@NumberOfTimes");
-                dt = this.getRunStoredTable("sp_OrderSchedulesUpdateNumberOfTimes", bytParm, "OrdSchedsNumberOfTimes");
+                objParams = setParm.setDepositSqlParameter(Convert.ToInt32(this.cboNumberOfTimes.Text.ToString().Trim()), "@NumberOfTimes");
+                this.getRunStoredTable("sp_OrderSchedulesUpdateNumberOfTimes", objParams, "OrdSchedsNumberOfTimes");
 
                 this.funOrderSelect();
                 this.fpspreadformat();
 
                 // The purchaser code is passed as an int, so it must be numeric.
-                bytParm = setParm.setDepositSqlParameter(Convert.ToInt32(this.cboPurchaserCD.Text.ToString().Trim()), this.cboNumberOfTimes.Text.ToString().Trim(), "@PurchaserCD", "@ScheduleTimes");
-                dt = this.getRunStoredTable("sp_SetOrderSchedulesTimes", bytParm, "OrdSchedsNumberOfTimes");
+                objParams = setParm.setDepositSqlParameter(Convert.ToInt32(this.cboPurchaserCD.Text.ToString().Trim()), this.cboNumberOfTimes.Text.ToString().Trim(), "@PurchaserCD", "@ScheduleTimes");
+                this.getRunStoredTable("sp_SetOrderSchedulesTimes", objParams, "OrdSchedsNumberOfTimes");
 
                 this.funSetTime();
             }
@@ -492,18 +488,17 @@ namespace TRIAL.WELLATRA.OrderPurchase
                 if (this.cboNumberOfTimes.Text == string.Empty)
                     this.cboNumberOfTimes.Text = "1";
 
-                DataTable dt;
-                SqlParameter[] bytParm;
+                SqlParameter[] objParams;
                 clsDepositSetStoredParameter setParm = new clsDepositSetStoredParameter();
 
-                bytParm = setParm.setDepositSqlParameter(Convert.ToInt32(this.cboNumberOfTimes.Text.ToString().Trim()), "@NumberOfTimes");
-                dt = this.getRunStoredTable("sp_OrderSchedulesUpdateNumberOfTimes", bytParm, "OrdSchedsNumberOfTimes");
+                objParams = setParm.setDepositSqlParameter(Convert.ToInt32(this.cboNumberOfTimes.Text.ToString().Trim()), "@NumberOfTimes");
+                this.getRunStoredTable("sp_OrderSchedulesUpdateNumberOfTimes", objParams, "OrdSchedsNumberOfTimes");
 
                 this.funOrderSelect();
                 this.fpspreadformat();
 
-                bytParm = setParm.setDepositSqlParameter(Convert.ToInt32(this.cboPurchaserCD.Text.ToString().Trim()), this.cboNumberOfTimes.Text.ToString().Trim(), "@PurchaserCD", "@ScheduleTimes");
-                dt = this.getRunStoredTable("sp_SetOrderSchedulesTimes", bytParm, "OrdSchedsNumberOfTimes");
+                objParams = setParm.setDepositSqlParameter(Convert.ToInt32(this.cboPurchaserCD.Text.ToString().Trim()), this.cboNumberOfTimes.Text.ToString().Trim(), "@PurchaserCD", "@ScheduleTimes");
+                this.getRunStoredTable("sp_SetOrderSchedulesTimes", objParams, "OrdSchedsNumberOfTimes");
 
                 this.funSetTime();
             }
@@ -554,8 +549,8 @@ namespace TRIAL.WELLATRA.OrderPurchase
             // when the purchaser was chosen. A different row count counts as a difference.
             // Otherwise cells are compared row by row and column by column in order, so reordered
             // rows also count as a change.
-            int po_i;
-            int po_j;
+            int i;
+            int j;
             string strOld = string.Empty;
             string strNew = string.Empty;
             string strScheduleSelect = string.Empty;
@@ -575,14 +570,14 @@ namespace TRIAL.WELLATRA.OrderPurchase
 
             if (intRowCount == intScheduleTableRowCount)
             {
-                for (po_i = 0; po_i < intRowCount; po_i++)
+                for (i = 0; i < intRowCount; i++)
                 {
-                    for (po_j = 0; po_j < intColumns; po_j++)
+                    for (j = 0; j < intColumns; j++)
                     {
                         // Blank or null cells are compared as "False". For example, an empty cell
                         // and a cell holding "False" are treated as equal.
-                        strOld = (ScheduleTable.Rows[po_i][po_j].ToString().Trim() == "") ? "False" : ScheduleTable.Rows[po_i][po_j].ToString().Trim();
-                        strNew = (dt.Rows[po_i][po_j].ToString().Trim() == "") ? "False" : dt.Rows[po_i][po_j].ToString().Trim();
+                        strOld = (ScheduleTable.Rows[i][j].ToString().Trim() == "") ? "False" : ScheduleTable.Rows[i][j].ToString().Trim();
+                        strNew = (dt.Rows[i][j].ToString().Trim() == "") ? "False" : dt.Rows[i][j].ToString().Trim();
                         if (strOld != strNew)
                             return true;
                     }
@@ -620,8 +615,8 @@ namespace TRIAL.WELLATRA.OrderPurchase
                 string strUserData;
                 string strSql;
                 string strDelScheduleSql = string.Empty;
-                int po_i;
-                int po_j;
+                int i;
+                int j;
 
                 string strMessage = "予約スケジュール  ベンダーCD：" + strPurchaserCD + "  ベンダー名：" + strPurchaserNm + "  変更期間：" + strStartDate + "～" + strEndDate + "  登録されました。";
 
@@ -638,11 +633,11 @@ namespace TRIAL.WELLATRA.OrderPurchase
                     // The search starts at column 4 because columns 0 to 3 do not count as user
                     // data. Both loops stop at the first non-empty cell. If every cell is empty,
                     // registration is refused.
-                    for (po_i = 0; po_i < this.fpsShow.Sheets[0].Rows.Count; po_i++)
+                    for (i = 0; i < this.fpsShow.Sheets[0].Rows.Count; i++)
                     {
-                        for (po_j = 4; po_j < this.fpsShow.Sheets[0].Columns.Count; po_j++)
+                        for (j = 4; j < this.fpsShow.Sheets[0].Columns.Count; j++)
                         {
-                            strUserData = this.fpsShow.Sheets[0].Cells[po_i, po_j].Text.ToString().Trim();
+                            strUserData = this.fpsShow.Sheets[0].Cells[i, j].Text.ToString().Trim();
                             if (strUserData != string.Empty)
                             {
                                 break;
@@ -665,7 +660,6 @@ namespace TRIAL.WELLATRA.OrderPurchase
                         strSql = string.Empty;
 
                         string strPurchaserJuge = string.Empty;
-                        strPurchaserJuge = strPurchaserJuge.Replace("@supplier", strPurchaserCD);
 
 
                         INIFile iniFile = new INIFile(Directory.GetCurrentDirectory(), "setting.ini");
@@ -676,7 +670,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
                         strPurchaserJuge = strPurchaserJuge.Replace("@supplier", strPurchaserCD);
                         thisDataTable = this.getDeDataTable(strPurchaserJuge, "GetPurCD");
 
-                        SqlParameter[] bytParm = new SqlParameter[0];
+                        SqlParameter[] objParams = new SqlParameter[0];
                         clsDepositSetStoredParameter setParm = new clsDepositSetStoredParameter();
 
                         DBAccess dbOrder = new DBAccess(iniFile, "dbOrder_TM");
@@ -690,10 +684,10 @@ namespace TRIAL.WELLATRA.OrderPurchase
 
                             DateTime vntHenkou = Convert.ToDateTime(strOldStartDate);
                             DateTime vntStartDate = Convert.ToDateTime(this.txtStartDate.Text.ToString().Trim());
-                            DateTime vntEos = System.DateTime.Today;
+                            DateTime vntToday = System.DateTime.Today;
 
                             // This branch covers an existing start date that is today or earlier.
-                            if (DateTime.Compare(vntHenkou, vntEos) <= 0)
+                            if (DateTime.Compare(vntHenkou, vntToday) <= 0)
                             {
                                 // If the start date is unchanged and the end date is also
                                 // unchanged, registration is refused. If only the end date
@@ -791,8 +785,8 @@ namespace TRIAL.WELLATRA.OrderPurchase
                                 // "Reg" then runs with no parameters and rebuilds it. This order
                                 // must be kept.
                                 dbOrder.Open();
-                                bytParm = setParm.setDepositSqlParameter(Convert.ToInt32(this.cboPurchaserCD.Text.ToString().Trim()), "@PurchaserCD");
-                                dbOrder.ExecuteStoredProcedure("sp_DepositOrderSchedulesRegisterDel", bytParm, TranType.Transaction);
+                                objParams = setParm.setDepositSqlParameter(Convert.ToInt32(this.cboPurchaserCD.Text.ToString().Trim()), "@PurchaserCD");
+                                dbOrder.ExecuteStoredProcedure("sp_DepositOrderSchedulesRegisterDel", objParams, TranType.Transaction);
                                 dbOrder.ExecuteStoredProcedure("sp_DepositOrderSchedulesRegisterReg", new SqlParameter[0], TranType.Transaction);
                                 dbOrder.Close();
 

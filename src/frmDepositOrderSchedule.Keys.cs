@@ -10,7 +10,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
 	/// </summary>
 	public partial class frmDepositOrderSchedule : System.Windows.Forms.Form
 	{
-		private delegate  void WriteLogHander(bool isErrLog,String simpleMsg,String DetialMsg);
+		private delegate  void WriteLogHandler(bool isErrLog,String simpleMsg,String DetialMsg);
 		#region ボタン選択（矢印）
 //	<summary>
 //	//矢印キー選択を無効

@@ -185,7 +185,6 @@ namespace TRIAL.WELLATRA.OrderPurchase
                 }
                 else if (e.KeyChar == 8 || e.KeyChar == 13)
                 {
-                    DataTable dtbTimes;
                     SqlParameter[] objParams;
                     clsDepositSetStoredParameter objDSSP = new clsDepositSetStoredParameter();
                     // With no round selected, the method returns before saving, and the Enter key
@@ -203,7 +202,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
 
                         // Saves the send time for the selected round through a stored procedure,
                         // then copies it to txtTime before funSetTime runs.
-                        dtbTimes = getRunStoredTable("sp_OrderSchedulesUpdateTimes", objParams, "OrdSchedsUpdateTimes");
+                        getRunStoredTable("sp_OrderSchedulesUpdateTimes", objParams, "OrdSchedsUpdateTimes");
                         txtTime.Text = txtGetLetterTime.Text.ToString().Trim();
                         e.Handled = false;
                         funSetTime();
@@ -515,7 +514,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
                 strSql += "'";
                 try
                 {
-                    DataTable dt = getDataTable(strSql, "aaa");
+                    DataTable dt = getDataTable(strSql, "GetLoginTypeIndex");
                     if (dt.Rows.Count != 0)
                     {
                         // The index must fit Convert.ToInt16. A larger or non-numeric value throws

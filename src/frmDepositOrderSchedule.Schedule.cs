@@ -7,7 +7,6 @@ using FarPoint.Win.Spread.CellType;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using TRI = TRIAL.WELLATRA.ClassLibrary;
 using TRIAL.WELLATRA.ClassLibrary;
 
 namespace TRIAL.WELLATRA.OrderPurchase
@@ -19,9 +18,9 @@ namespace TRIAL.WELLATRA.OrderPurchase
 		///
 		private void funPurchaserCDChanges()
 		{
-            System.Data.DataTable GetLetterTime1;
+            System.Data.DataTable dtPeriod;
             string strSqlGetTime;
-            System.Data.DataTable GetTimeID;
+            System.Data.DataTable dtSchedule;
             System.Data.SqlClient.SqlParameter[] myparameter;
             System.Data.SqlClient.SqlParameter[] myParameter3;
             clsDepositSetStoredParameter clsgetSqlParater = new clsDepositSetStoredParameter();
@@ -38,33 +37,25 @@ namespace TRIAL.WELLATRA.OrderPurchase
                     // Convert.ToInt32 throws on a non-numeric code, and the catch below shows that
                     // as an error message.
                     myparameter = clsgetSqlParater.setDepositSqlParameter(System.Convert.ToInt32(cboPurchaserCD.Text.ToString().Trim()), "@PurchaserCD");
-                    string strSqlTime;
-                    strSqlTime = cboPurchaserCD.Text.ToString().Trim();
                     strSqlGetTime = this.getstrSql(19);
                     // The code is put into the SQL text by plain replacement, with no quoting of
                     // any kind.
-                    strSqlGetTime = strSqlGetTime.Replace("@supplier", strSqlTime);
+                    strSqlGetTime = strSqlGetTime.Replace("@supplier", cboPurchaserCD.Text.ToString().Trim());
 
-                    string strAppPath =
-                            System.IO.Directory.GetCurrentDirectory();
-                    TRI.INIFile IniReader = new TRI.INIFile(strAppPath, "setting.ini");
-
-                    DBAccess dbLocalServer = new TRI.DBAccess(IniReader, "dbSqllive_TM");
-
-                    GetLetterTime1 = this.getDeDataTable(strSqlGetTime, "GetTime");
+                    dtPeriod = this.getDeDataTable(strSqlGetTime, "GetTime");
                     // If rows exist for the supplier, the Deposit procedures are used, and
                     // otherwise the plain ones. The same test picks the name-update procedure
                     // below.
-                    if (GetLetterTime1.Rows.Count != 0)
+                    if (dtPeriod.Rows.Count != 0)
                     {
-                        this.strStartDate = GetLetterTime1.Rows[0][0].ToString();
+                        this.strStartDate = dtPeriod.Rows[0][0].ToString();
 
-                        GetTimeID = this.getRunStoredTable("sp_DepositOrdSchedsPurchChanInit", myparameter, "DepositOrdSchedsPurchChanInit");
+                        dtSchedule = this.getRunStoredTable("sp_DepositOrdSchedsPurchChanInit", myparameter, "DepositOrdSchedsPurchChanInit");
                     }
                     else
                     {
                         this.strStartDate = "";
-                        GetTimeID = this.getRunStoredTable("sp_OrdSchedsPurchChanInit", myparameter, "DepositOrdSchedsPurchChanInit");
+                        dtSchedule = this.getRunStoredTable("sp_OrdSchedsPurchChanInit", myparameter, "DepositOrdSchedsPurchChanInit");
                     }
 
                                 // When the setting is on, the largest TimesID of 1 or more is
@@ -72,11 +63,10 @@ namespace TRIAL.WELLATRA.OrderPurchase
                                 if (this.labTimesCorrespond.Text == "1")
                     {
                         cboNumberOfTimes.Visible = true;
-                        int indexTime = 0;
                         String filterExpression = "TimesID>=1";
                         String sortOrder = "TimesID DESC";
                         DataRow[] foundRows;
-                        foundRows = GetTimeID.Select(filterExpression, sortOrder);
+                        foundRows = dtSchedule.Select(filterExpression, sortOrder);
                         // The check counts the filtered rows, so rows that all have a TimesID
                         // below 1 also fall back to 1.
                         if (foundRows.Length == 0)
@@ -85,20 +75,20 @@ namespace TRIAL.WELLATRA.OrderPurchase
                         }
                         else
                         {
-                            cboNumberOfTimes.Text = foundRows[indexTime][0].ToString().Trim();
+                            cboNumberOfTimes.Text = foundRows[0][0].ToString().Trim();
                         }
                     }
 
                     // This reads cboNumberOfTimes as set above. If the setting is off, whatever
                     // text it already held is sent.
                     myParameter3 = clsgetSqlParater.setDepositSqlParameter(System.Convert.ToInt32(cboPurchaserCD.Text.ToString().Trim()), this.txtPurchaserNM.Text.ToString().Trim(), System.Convert.ToInt32(this.txtEOSFAX.Text.ToString().Trim()), System.Convert.ToInt32(this.labAppointmentCorrespond.Text.ToString().Trim()), System.Convert.ToInt32(this.labTimesCorrespond.Text.ToString().Trim()), System.Convert.ToInt32(cboNumberOfTimes.Text.ToString().Trim()), "@PurchaserCD", "@PurchaserName", "@EOSClassification", "@AppointmentCorrespond", "@TimesCorrespond", "@NumberOfTimes");
-                    if (GetLetterTime1.Rows.Count != 0)
+                    if (dtPeriod.Rows.Count != 0)
                     {
-                        GetTimeID = this.getRunStoredTable("sp_DepositOrdSchedsPurchChanNameUpd", myParameter3, "DepositOrdSchedsPurchChanNameUpd");
+                        this.getRunStoredTable("sp_DepositOrdSchedsPurchChanNameUpd", myParameter3, "DepositOrdSchedsPurchChanNameUpd");
                     }
                     else
                     {
-                        GetTimeID = this.getRunStoredTable("sp_OrdSchedsPurchChanNameUpd", myParameter3, "OrdSchedsPurchChanNameUpd");
+                        this.getRunStoredTable("sp_OrdSchedsPurchChanNameUpd", myParameter3, "OrdSchedsPurchChanNameUpd");
                     }
 
                     // Order matters: the count is saved first, then the grids reload, then
@@ -117,7 +107,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
                     SqlParameter[] myparameter1;
                     myparameter1 =
                         clsgetSqlParater.setDepositSqlParameter(Convert.ToInt32(cboNumberOfTimes.Text.ToString().Trim()), "@NumberOfTimes");
-                    GetTimeID = this.getRunStoredTable("sp_OrderSchedulesUpdateNumberOfTimes", myparameter1, "NumberOfTimes");
+                    this.getRunStoredTable("sp_OrderSchedulesUpdateNumberOfTimes", myparameter1, "NumberOfTimes");
                 }
             }
             catch (Exception e)
@@ -131,7 +121,6 @@ namespace TRIAL.WELLATRA.OrderPurchase
 		///
 		private void funTimesChanges()
 		{
-            System.Data.DataTable TimesChanges;
             System.Data.SqlClient.SqlParameter[] myparameter;
             clsDepositSetStoredParameter clsgetSqlParater = new clsDepositSetStoredParameter();
 
@@ -140,7 +129,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
             myparameter =
                         clsgetSqlParater.setDepositSqlParameter(System.Convert.ToInt32(cboTimes.Text.ToString().Trim()), txtTime.Text.ToString().Trim(), "@Times", "@GetLetterTime");
 
-            TimesChanges = this.getRunStoredTable("sp_OrderSchedulesUpdateTimes", myparameter, "OrdSchedsPurchUpdateTimes");
+            this.getRunStoredTable("sp_OrderSchedulesUpdateTimes", myparameter, "OrdSchedsPurchUpdateTimes");
         }
 		private void funSelectedLoginIndex(int intType)
 		{
@@ -218,19 +207,17 @@ namespace TRIAL.WELLATRA.OrderPurchase
 
 		private void funRegionChanges()
 		{
-            System.Data.DataTable funRegionChanges;
             System.Data.SqlClient.SqlParameter[] setParameter;
 			clsDepositSetStoredParameter clsgetSqlParater = new clsDepositSetStoredParameter();
 
 			setParameter=clsgetSqlParater.setDepositSqlParameter(System.Convert.ToInt32(cboPurchaserCD.Text.ToString().Trim()),txtPurchaserNM.Text.ToString().Trim(),System.Convert.ToInt32(txtEOSFAX.Text.ToString().Trim()),System.Convert.ToInt32(labAppointmentCorrespond.Text.ToString().Trim()),System.Convert.ToInt32(labTimesCorrespond.Text.ToString().Trim()),System.Convert.ToInt32(cboRegionCD.Text.ToString().Trim()),System.Convert.ToInt32(cboNumberOfTimes.Text.ToString().Trim()),"@PurchaserCD","@PurchaserName","@EOSClassification","@AppointmentCorrespond","@TimesCorrespond","@RegionCD","@NumberOfTimes");
 
-			funRegionChanges=this.getRunStoredTable("sp_OrderSchedulesUpdateRegion",setParameter,"OrdSchedsPurchRegion");
+			this.getRunStoredTable("sp_OrderSchedulesUpdateRegion",setParameter,"OrdSchedsPurchRegion");
 
 		}
 
 		private void funRegDptChanges()
 		{
-            System.Data.DataTable funRegDptChanges;
             System.Data.SqlClient.SqlParameter[] setParameter;
 			clsDepositSetStoredParameter clsgetSqlParater = new clsDepositSetStoredParameter();
 
@@ -238,79 +225,73 @@ namespace TRIAL.WELLATRA.OrderPurchase
 
 			setParameter=clsgetSqlParater.setDepositSqlParameter(System.Convert.ToInt32(cboPurchaserCD.Text.ToString().Trim()),txtPurchaserNM.Text.ToString().Trim(),System.Convert.ToInt32(txtEOSFAX.Text.ToString().Trim()),System.Convert.ToInt32(labAppointmentCorrespond.Text.ToString().Trim()),System.Convert.ToInt32(labTimesCorrespond.Text.ToString().Trim()),System.Convert.ToInt32(cboRegionCD.Text.ToString().Trim()),System.Convert.ToInt32(cboNumberOfTimes.Text.ToString().Trim()),System.Convert.ToInt32(txtGroupCD.Text.ToString().Trim()),System.Convert.ToInt32(cboDepCD.Text.ToString().Trim()),"@PurchaserCD","@PurchaserName","@EOSClassification","@AppointmentCorrespond","@TimesCorrespond","@RegionCD","@NumberOfTimes","@GroupCD","@DepartmentCD");
 
-			funRegDptChanges=this.getRunStoredTable("sp_OrderSchedulesUpdateRegAndDep",setParameter,"OrdSchedsPurchRegDpt");
+			this.getRunStoredTable("sp_OrderSchedulesUpdateRegAndDep",setParameter,"OrdSchedsPurchRegDpt");
 
 		}
 
 		private void funPriListChanges()
 		{
-            System.Data.DataTable funPriListChanges;
             System.Data.SqlClient.SqlParameter[] setParameter;
 			clsDepositSetStoredParameter clsgetSqlParater = new clsDepositSetStoredParameter();
 
 			setParameter=clsgetSqlParater.setDepositSqlParameter(System.Convert.ToInt32(cboPurchaserCD.Text.ToString().Trim()),txtPurchaserNM.Text.ToString().Trim(),System.Convert.ToInt32(txtEOSFAX.Text.ToString().Trim()),System.Convert.ToInt32(labAppointmentCorrespond.Text.ToString().Trim()),System.Convert.ToInt32(labTimesCorrespond.Text.ToString().Trim()),System.Convert.ToInt32(txtCatalogue.Text.ToString().Trim()),System.Convert.ToInt32(cboPriceList.Text.ToString().Trim()),System.Convert.ToInt32(cboNumberOfTimes.Text.ToString().Trim()),"@PurchaserCD","@PurchaserName","@EOSClassification","@AppointmentCorrespond","@TimesCorrespond","@Catalogue","@PriceList","@NumberOfTimes");
 
-			funPriListChanges=this.getRunStoredTable("sp_OrderSchedulesUpdatePriceList",setParameter,"OrdSchedsPurchPriList");
+			this.getRunStoredTable("sp_OrderSchedulesUpdatePriceList",setParameter,"OrdSchedsPurchPriList");
 
 		}
 
 		private void funPriDepChanges()
 		{
-            System.Data.DataTable funPriDepChanges;
             System.Data.SqlClient.SqlParameter[] setParameter;
 			clsDepositSetStoredParameter clsgetSqlParater = new clsDepositSetStoredParameter();
 
 			setParameter=clsgetSqlParater.setDepositSqlParameter(System.Convert.ToInt32(cboPurchaserCD.Text.ToString().Trim()),txtPurchaserNM.Text.ToString().Trim(),System.Convert.ToInt32(txtEOSFAX.Text.ToString().Trim()),System.Convert.ToInt32(labAppointmentCorrespond.Text.ToString().Trim()),System.Convert.ToInt32(labTimesCorrespond.Text.ToString().Trim()),System.Convert.ToInt32(txtCatalogue.Text.ToString().Trim()),System.Convert.ToInt32(cboPriceList.Text.ToString().Trim()),System.Convert.ToInt32(txtGroupCD.Text.ToString().Trim()),System.Convert.ToInt32(cboDepCD.Text.ToString().Trim()),System.Convert.ToInt32(cboNumberOfTimes.Text.ToString().Trim()),"@PurchaserCD","@PurchaserName","@EOSClassification","@AppointmentCorrespond","@TimesCorrespond","@Catalogue","@PriceList","@GroupCD","@DepartmentCD","@NumberOfTimes");
 
-			funPriDepChanges=this.getRunStoredTable("sp_OrderSchedulesUpdatePriAndDep",setParameter,"OrdSchedsPurchPriDep");
+			this.getRunStoredTable("sp_OrderSchedulesUpdatePriAndDep",setParameter,"OrdSchedsPurchPriDep");
 
 		}
 
 		private void funPurchBasChanges()
 		{
-            System.Data.DataTable PurchBasChanges;
             System.Data.SqlClient.SqlParameter[] setParameter;
 			clsDepositSetStoredParameter clsgetSqlParater = new clsDepositSetStoredParameter();
 
 			setParameter=clsgetSqlParater.setDepositSqlParameter(System.Convert.ToInt32(cboPurchaserCD.Text.ToString().Trim()),txtPurchaserNM.Text.ToString().Trim(),System.Convert.ToInt32(txtEOSFAX.Text.ToString().Trim()),System.Convert.ToInt32(labAppointmentCorrespond.Text.ToString().Trim()),System.Convert.ToInt32(labTimesCorrespond.Text.ToString().Trim()),System.Convert.ToInt32(cboNumberOfTimes.Text.ToString().Trim()),"@PurchaserCD","@PurchaserName","@EOSClassification","@AppointmentCorrespond","@TimesCorrespond","@NumberOfTimes");
 
-			PurchBasChanges=this.getRunStoredTable("sp_OrderSchedulesUpdatePurchaserBas",setParameter,"OrdSchedsPurchBas");
+			this.getRunStoredTable("sp_OrderSchedulesUpdatePurchaserBas",setParameter,"OrdSchedsPurchBas");
 
 		}
 
 		private void funPurchStorChanges()
 		{
-            System.Data.DataTable PurchStorChanges;
             System.Data.SqlClient.SqlParameter[] setParameter;
 			clsDepositSetStoredParameter clsgetSqlParater = new clsDepositSetStoredParameter();
 
 			setParameter=clsgetSqlParater.setDepositSqlParameter(System.Convert.ToInt32(cboPurchaserCD.Text.ToString().Trim()),txtPurchaserNM.Text.ToString().Trim(),System.Convert.ToInt32(txtEOSFAX.Text.ToString().Trim()),System.Convert.ToInt32(labAppointmentCorrespond.Text.ToString().Trim()),System.Convert.ToInt32(labTimesCorrespond.Text.ToString().Trim()),System.Convert.ToInt32(cboNumberOfTimes.Text.ToString().Trim()),System.Convert.ToInt32(cboDeliveryDestinationCD.Text.ToString().Trim()),"@PurchaserCD","@PurchaserName","@EOSClassification","@AppointmentCorrespond","@TimesCorrespond","@NumberOfTimes","@DeliveryDestinationCD");
 
-			PurchStorChanges=this.getRunStoredTable("sp_OrderSchedulesUpdatePurchaserStor",setParameter,"OrdSchedsPurchStor");
+			this.getRunStoredTable("sp_OrderSchedulesUpdatePurchaserStor",setParameter,"OrdSchedsPurchStor");
 
 		}
 
 		private void funPurchaserDeptChanges()
 		{
-            System.Data.DataTable PurchaserDeptChanges;
             System.Data.SqlClient.SqlParameter[] setParameter;
 			clsDepositSetStoredParameter clsgetSqlParater = new clsDepositSetStoredParameter();
 
 			setParameter=clsgetSqlParater.setDepositSqlParameter(System.Convert.ToInt32(cboPurchaserCD.Text.ToString().Trim()),txtPurchaserNM.Text.ToString().Trim(),System.Convert.ToInt32(txtEOSFAX.Text.ToString().Trim()),System.Convert.ToInt32(labAppointmentCorrespond.Text.ToString().Trim()),System.Convert.ToInt32(labTimesCorrespond.Text.ToString().Trim()),System.Convert.ToInt32(cboNumberOfTimes.Text.ToString().Trim()),System.Convert.ToInt32(cboDeliveryDestinationCD.Text.ToString().Trim()),System.Convert.ToInt32(txtGroupCD.Text.ToString().Trim()),System.Convert.ToInt32(cboDepCD.Text.ToString().Trim()),"@PurchaserCD","@PurchaserName","@EOSClassification","@AppointmentCorrespond","@TimesCorrespond","@NumberOfTimes","@DeliveryDestinationCD","@GroupCD","@DepartmentCD");
 
-			PurchaserDeptChanges=this.getRunStoredTable("sp_OrderSchedulesUpdatePurchaserDept",setParameter,"OrdSchedsPurchaserDept");
+			this.getRunStoredTable("sp_OrderSchedulesUpdatePurchaserDept",setParameter,"OrdSchedsPurchaserDept");
 
 		}
 
 		private void funPurchDeptChanges()
 		{
-            System.Data.DataTable PurchDeptChanges;
             System.Data.SqlClient.SqlParameter[] setParameter;
 			clsDepositSetStoredParameter clsgetSqlParater = new clsDepositSetStoredParameter();
 
 			setParameter=clsgetSqlParater.setDepositSqlParameter(System.Convert.ToInt32(cboPurchaserCD.Text.ToString().Trim()),txtPurchaserNM.Text.ToString().Trim(),System.Convert.ToInt32(txtEOSFAX.Text.ToString().Trim()),System.Convert.ToInt32(labAppointmentCorrespond.Text.ToString().Trim()),System.Convert.ToInt32(labTimesCorrespond.Text.ToString().Trim()),System.Convert.ToInt32(cboNumberOfTimes.Text.ToString().Trim()),System.Convert.ToInt32(txtGroupCD.Text.ToString().Trim()),System.Convert.ToInt32(cboDepCD.Text.ToString().Trim()),"@PurchaserCD","@PurchaserName","@EOSClassification","@AppointmentCorrespond","@TimesCorrespond","@NumberOfTimes","@GroupCD","@DepartmentCD");
 
-			PurchDeptChanges=this.getRunStoredTable("sp_OrderSchedulesUpdateDept",setParameter,"OrdSchedsPurchDept");
+			this.getRunStoredTable("sp_OrderSchedulesUpdateDept",setParameter,"OrdSchedsPurchDept");
 		}
 
 		private Boolean IsTimes(String strTime)
@@ -363,7 +344,6 @@ namespace TRIAL.WELLATRA.OrderPurchase
 		}
 		private void funSetTime1()
 		{
-            System.Data.DataTable dt3;
             string strTime;
             strTime = this.getstrSql(11);
             strTime += " where dbo.wrkOrderBook_Input.PurchaserCD='";
@@ -372,7 +352,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
 
             // The table name matches the one funSetTime uses later, so that call overwrites this
             // result.
-            dt3 = this.getDataTable(strTime, "OrderScheduleNumberOfTimes");
+            this.getDataTable(strTime, "OrderScheduleNumberOfTimes");
 
         }
 
@@ -386,7 +366,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
     
             dt4 = this.getDataTable(strSql1, "FpScheduleData");
             
-            fpsShow.DataSource = (object)dt4;
+            fpsShow.DataSource = dt4;
         }
 
 
@@ -571,7 +551,6 @@ namespace TRIAL.WELLATRA.OrderPurchase
 		{
 			int times;
 			int type=0;
-			float lie=0;
 			string strTimesID=string.Empty;
 			string strRegionCD=string.Empty;
 			string strCatalogue="-1";
@@ -581,8 +560,6 @@ namespace TRIAL.WELLATRA.OrderPurchase
 			string strDeliveryDestinationCD=string.Empty;
 			string strWeekDay=string.Empty;
 			string strPurchaserCD=string.Empty;
-
-			DataTable dt2;
 
 			SqlParameter[] myparameter;
 			clsDepositSetStoredParameter clsgetSqlParater = new clsDepositSetStoredParameter();
@@ -689,7 +666,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
 
 			// Writes the first NumberOfTimes rows, one per send time, so the grid must hold at
 			// least that many rows or the cell reads fail.
-			for(lie=0;lie < times;lie++)
+			for(int row=0;row < times;row++)
 			{
 				// Columns 0 to 7 are all visited, including column 0, which holds TimesID rather
 				// than a weekday flag, so each row makes eight procedure calls.
@@ -697,11 +674,11 @@ namespace TRIAL.WELLATRA.OrderPurchase
 				{
 					// TimesID is read again for every column of the same row, so every call for
 					// that row carries the same value.
-					strTimesID=fpnouhinnList.Sheets[0].Cells[(int)lie,0,(int)lie,0].Text.ToString();
+					strTimesID=fpnouhinnList.Sheets[0].Cells[row,0,row,0].Text.ToString();
 
 					// A checked cell sends its column index as @Delivery and an unchecked one
 					// sends "9" before it, so column 3 gives "3" when ticked and "93" when not.
-					if(fpnouhinnList.Sheets[0].Cells[(int)lie,i,(int)lie,i].Text.ToString().Trim() =="True")
+					if(fpnouhinnList.Sheets[0].Cells[row,i,row,i].Text.ToString().Trim() =="True")
 						strWeekDay=i.ToString();
 					else
 						strWeekDay="9"+i.ToString();
@@ -713,7 +690,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
 						"@Schedulelevel","@PurchaserCD","@WeekDay","@RegionCD","@Cataloguel","@PriceList",
 						"@GroupCD","@DepCD","@DeliveryDestination","@Delivery","@TimesID");
 
-					dt2=this.getRunStoredTable("sp_SetOrderSchedulesData",myparameter,"SetSchedulesData");
+					this.getRunStoredTable("sp_SetOrderSchedulesData",myparameter,"SetSchedulesData");
 
 				}
 			}
@@ -795,14 +772,12 @@ namespace TRIAL.WELLATRA.OrderPurchase
 		private void funSetWorkWeekday()
 		{
             
-			DataTable dt2;
-
             System.Data.SqlClient.SqlParameter[] myparameter;
 			clsDepositSetStoredParameter clsgetSqlParater = new clsDepositSetStoredParameter();
 
 			myparameter=clsgetSqlParater.setDepositSqlParameter(this.getTypeIndex(this.intLoginTypeIndex),"@Schedulelevel");
 
-			dt2=this.getRunStoredTable("sp_SetWorkNohinWeekday",myparameter,"OrdSchedsPurchUpdateTimes");
+			this.getRunStoredTable("sp_SetWorkNohinWeekday",myparameter,"OrdSchedsPurchUpdateTimes");
 
 		}
 

@@ -24,7 +24,6 @@ namespace TRIAL.WELLATRA.OrderPurchase
 		/// </summary>
 		private LogFile logWriter;
 		private System.Windows.Forms.Button btnDelete;
-		public static frmDepositOrderSchedule frmDepOrderSch = null;
 		private System.Windows.Forms.Label lblUserName;
 		/// <summary>
 		/// 必要なデザイナ変数です。
@@ -33,7 +32,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
 		/// <summary>
 		/// Vendor CD (column 0) of the row last clicked, set by fpsShowTime_MouseUp.
 		/// </summary>
-		private string m_strInfro = string.Empty;
+		private string m_strVendorCD = string.Empty;
 		private string strDelete ="発注スケジュールを削除します。よろしいですか？";
 		private string strDeleted = "発注スケジュールを削除しました。";
 		/// <summary>
@@ -43,7 +42,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
 		/// <summary>
 		/// Same signature as WriteLog, so WriteLog can pass itself to Invoke.
 		/// </summary>
-		private delegate  void WriteLogHander(bool isErrLog,String simpleMsg,String DetialMsg);
+		private delegate  void WriteLogHandler(bool isErrLog,String simpleMsg,String DetialMsg);
 		
 		public frmDepositOrderScheduleShow()
 		{
@@ -286,7 +285,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
 			// Close does not end this method, so the lines below still run. They leave the shared
 			// vendor CD and dates empty when closing without a pick.
 			this.Close();
-			DepositSingleton.Instance.strPurchaserCD= string.Empty;;
+			DepositSingleton.Instance.strPurchaserCD= string.Empty;
 			DepositSingleton.Instance.strStartDate = string.Empty;
 			DepositSingleton.Instance.strEndDate = string.Empty;
 		}
@@ -308,17 +307,15 @@ namespace TRIAL.WELLATRA.OrderPurchase
 					int	rowNo  = this.fpsShowTime.Sheets[0].ActiveRowIndex;
 
 					//ベンダーCD
-					string strProductCD = this.fpsShowTime.Sheets[0].Cells[rowNo,0].Text.ToString().Trim();
+					string strSupplierCD = this.fpsShowTime.Sheets[0].Cells[rowNo,0].Text.ToString().Trim();
 					//変更日			
-					string strPriceStartDate = this.fpsShowTime.Sheets[0].Cells[rowNo,2].Text.ToString().Trim();
+					string strStartDate = this.fpsShowTime.Sheets[0].Cells[rowNo,2].Text.ToString().Trim();
 					//戻す日
-					string strPriceEndDate = this.fpsShowTime.Sheets[0].Cells[rowNo,3].Text.ToString().Trim();
+					string strEndDate = this.fpsShowTime.Sheets[0].Cells[rowNo,3].Text.ToString().Trim();
 
-					frmDepositOrderSchedule frmDepOrderSch = new frmDepositOrderSchedule("strPurCD");
-
-						DepositSingleton.Instance.strPurchaserCD = strProductCD;
-						DepositSingleton.Instance.strStartDate = strPriceStartDate;
-						DepositSingleton.Instance.strEndDate = strPriceEndDate;
+						DepositSingleton.Instance.strPurchaserCD = strSupplierCD;
+						DepositSingleton.Instance.strStartDate = strStartDate;
+						DepositSingleton.Instance.strEndDate = strEndDate;
 
 					this.Close();
 				}
@@ -345,7 +342,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
 				if(this.fpsShowTime.Sheets[0].Rows.Count!=0)
 				{
 					int	rowNo = this.fpsShowTime.Sheets[0].ActiveRowIndex;
-					m_strInfro=this.fpsShowTime.Sheets[0].Cells[rowNo,0].Text.ToString().Trim();
+					m_strVendorCD=this.fpsShowTime.Sheets[0].Cells[rowNo,0].Text.ToString().Trim();
 					for(int i=0;i<this.fpsShowTime.Sheets[0].Rows.Count;i++)
 					{
 						// Every row is reset to white first, so only the active row stays light
@@ -374,18 +371,18 @@ namespace TRIAL.WELLATRA.OrderPurchase
 					int	rowNo  = this.fpsShowTime.Sheets[0].ActiveRowIndex;
 
 					//ベンダー名
-					string strProductCD = this.fpsShowTime.Sheets[0].Cells[rowNo,1].Text.ToString().Trim();
+					string strSupplierName = this.fpsShowTime.Sheets[0].Cells[rowNo,1].Text.ToString().Trim();
 					//変更日
-					string strPriceStartDate = this.fpsShowTime.Sheets[0].Cells[rowNo,2].Text.ToString().Trim();
+					string strStartDate = this.fpsShowTime.Sheets[0].Cells[rowNo,2].Text.ToString().Trim();
 					//戻す日
-					string strPriceEndDate = this.fpsShowTime.Sheets[0].Cells[rowNo,3].Text.ToString().Trim();
+					string strEndDate = this.fpsShowTime.Sheets[0].Cells[rowNo,3].Text.ToString().Trim();
 					//ベンダーCD
 					string strSupplierCD = this.fpsShowTime.Sheets[0].Cells[rowNo,0].Text.ToString().Trim();
 					//ログ出力用メッセージ
-					string sPutTitle = "予約スケジュール ベンダーCD：" + strSupplierCD + "  ベンダー名：" + strProductCD +
-									 "  変更期間：" +strPriceStartDate + "～" + strPriceEndDate +"  削除されました。";
+					string sPutTitle = "予約スケジュール ベンダーCD：" + strSupplierCD + "  ベンダー名：" + strSupplierName +
+									 "  変更期間：" +strStartDate + "～" + strEndDate +"  削除されました。";
 					//比較対象日
-					DateTime dt = Convert.ToDateTime(strPriceStartDate);
+					DateTime dt = Convert.ToDateTime(strStartDate);
 					//System日付
 					DateTime datNow = System.DateTime.Today;
 					// A change date that is not a date throws before any prompt and ends in the
@@ -516,7 +513,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
 		}
 			else
 			{
-				WriteLogHander writeLog = new WriteLogHander(WriteLog);
+				WriteLogHandler writeLog = new WriteLogHandler(WriteLog);
 				this.Invoke(writeLog,new object[]{isErrLog,simpleMsg,DetialMsg});
 			}
 		}
