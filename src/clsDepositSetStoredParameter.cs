@@ -300,50 +300,49 @@ namespace TRIAL.WELLATRA.OrderPurchase {
 		/// <summary>
 		/// [入荷予定 9] の修正Parameter
 		/// </summary>
-		public SqlParameter[] setDepositSqlParameter(string intFirstParameterValue, string intSecParameterValue,
-			string intThirdParameterValue, string intFourthParameterValue,
-			string intFifthParameterValue, string intSixthParameterValue,
-			string intSeventhParameterValue, string intEighthParameterValue,
-			string intNinthParameterValue, string strFirstStoredparameter,
+		public SqlParameter[] setDepositSqlParameter(string strFirstParameterValue, string strSecParameterValue,
+			string strThirdParameterValue, string strFourthParameterValue,
+			string strFifthParameterValue, string strSixthParameterValue,
+			string strSeventhParameterValue, string strEighthParameterValue,
+			string strNinthParameterValue, string strFirstStoredparameter,
 			string strSecStoredparameter, string strThirdStoredparameter, 
 			string strFourthStoredparameter, string strFifthStoredparameter,
 			string strSixthStoredparameter, string strSeventhStoredparameter, 
 			string strEighthStoredparameter, string strNinthStoredparameter)
 		{
 		  
-			// Despite the int prefixes on the value names, every value and every parameter in this
-			// overload is VarChar, so the procedure receives text and any numeric conversion
-			// happens on the server side.
+			// Every value and every parameter in this overload is VarChar, so the procedure receives
+			// text and any numeric conversion happens on the server side.
 			SqlParameter[] arrSqlParameter = new SqlParameter[9]; 
 		  
 			// Because all arguments are strings, a call mixing strings and ints cannot reach this
 			// overload; it is chosen only when all eighteen arguments are strings.
 			arrSqlParameter[0] = new SqlParameter(strFirstStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[0].Value = intFirstParameterValue;	
+			arrSqlParameter[0].Value = strFirstParameterValue;	
 		  
 			arrSqlParameter[1] = new SqlParameter(strSecStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[1].Value = intSecParameterValue;			
+			arrSqlParameter[1].Value = strSecParameterValue;			
 		  
 			arrSqlParameter[2] = new SqlParameter(strThirdStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[2].Value = intThirdParameterValue;	
+			arrSqlParameter[2].Value = strThirdParameterValue;	
 		  
 			arrSqlParameter[3] = new SqlParameter(strFourthStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[3].Value = intFourthParameterValue;	
+			arrSqlParameter[3].Value = strFourthParameterValue;	
 		  
 			arrSqlParameter[4] = new SqlParameter(strFifthStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[4].Value = intFifthParameterValue;
+			arrSqlParameter[4].Value = strFifthParameterValue;
 		  
 			arrSqlParameter[5] = new SqlParameter(strSixthStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[5].Value = intSixthParameterValue;	
+			arrSqlParameter[5].Value = strSixthParameterValue;	
 		  
 			arrSqlParameter[6] = new SqlParameter(strSeventhStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[6].Value = intSeventhParameterValue;
+			arrSqlParameter[6].Value = strSeventhParameterValue;
 		  
 			arrSqlParameter[7] = new SqlParameter(strEighthStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[7].Value = intEighthParameterValue;	
+			arrSqlParameter[7].Value = strEighthParameterValue;	
 		  
 			arrSqlParameter[8] = new SqlParameter(strNinthStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[8].Value = intNinthParameterValue;	
+			arrSqlParameter[8].Value = strNinthParameterValue;	
 
 			return arrSqlParameter;
 		}
@@ -400,55 +399,54 @@ namespace TRIAL.WELLATRA.OrderPurchase {
 		/// <summary>
 		/// [入荷予定 11] の修正Parameter
 		/// </summary>
-		public SqlParameter[] setDepositSqlParameter(string intFirstParameterValue, string strSecParameterValue,
-			string intThirdParameterValue, string intFourthParameterValue,
-			string intFifthParameterValue, string intSixthParameterValue,
-			string intSeventhParameterValue, string intEighthParameterValue,
-			string intNinthParameterValue,  string intTenthParameterValue,
-			string intEleventhParameterValue,
+		public SqlParameter[] setDepositSqlParameter(string strFirstParameterValue, string strSecParameterValue,
+			string strThirdParameterValue, string strFourthParameterValue,
+			string strFifthParameterValue, string strSixthParameterValue,
+			string strSeventhParameterValue, string strEighthParameterValue,
+			string strNinthParameterValue,  string strTenthParameterValue,
+			string strEleventhParameterValue,
 			string strFirstStoredparameter,  string strSecStoredparameter,  string strThirdStoredparameter, 
 			string strFourthStoredparameter, string strFifthStoredparameter,string strSixthStoredparameter, 
 			string strSeventhStoredparameter, string strEighthStoredparameter, string strNinthStoredparameter,
 			string strTenthStoredparameter, string strEleventhStoredparameter)
 		{
 		  
-			// Eleven-value layout where every slot is VarChar; as with the nine-string form, the
-			// int prefixes on value names do not change the declared type.
+			// Eleven-value layout where every slot is VarChar, as in the nine-string form.
 			SqlParameter[] arrSqlParameter = new SqlParameter[11]; 
 		  
 			arrSqlParameter[0] = new SqlParameter(strFirstStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[0].Value = intFirstParameterValue;	
+			arrSqlParameter[0].Value = strFirstParameterValue;	
 		  
 			arrSqlParameter[1] = new SqlParameter(strSecStoredparameter, SqlDbType.VarChar);
 			arrSqlParameter[1].Value = strSecParameterValue;			
 		  
 			arrSqlParameter[2] = new SqlParameter(strThirdStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[2].Value = intThirdParameterValue;	
+			arrSqlParameter[2].Value = strThirdParameterValue;	
 		  
 			arrSqlParameter[3] = new SqlParameter(strFourthStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[3].Value = intFourthParameterValue;	
+			arrSqlParameter[3].Value = strFourthParameterValue;	
 		  
 			arrSqlParameter[4] = new SqlParameter(strFifthStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[4].Value = intFifthParameterValue;
+			arrSqlParameter[4].Value = strFifthParameterValue;
 		  
 			arrSqlParameter[5] = new SqlParameter(strSixthStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[5].Value = intSixthParameterValue;	
+			arrSqlParameter[5].Value = strSixthParameterValue;	
 		  
 			arrSqlParameter[6] = new SqlParameter(strSeventhStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[6].Value = intSeventhParameterValue;
+			arrSqlParameter[6].Value = strSeventhParameterValue;
 		  
 			arrSqlParameter[7] = new SqlParameter(strEighthStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[7].Value = intEighthParameterValue;	
+			arrSqlParameter[7].Value = strEighthParameterValue;	
 		  
 			arrSqlParameter[8] = new SqlParameter(strNinthStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[8].Value = intNinthParameterValue;	
+			arrSqlParameter[8].Value = strNinthParameterValue;	
 		  
 			arrSqlParameter[9] = new SqlParameter(strTenthStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[9].Value = intTenthParameterValue;	
+			arrSqlParameter[9].Value = strTenthParameterValue;	
 		  
 			// The last slot is index 10 because the array holds eleven entries numbered from zero.
 			arrSqlParameter[10] = new SqlParameter(strEleventhStoredparameter, SqlDbType.VarChar);
-			arrSqlParameter[10].Value = intEleventhParameterValue;
+			arrSqlParameter[10].Value = strEleventhParameterValue;
 
 
 			return arrSqlParameter;

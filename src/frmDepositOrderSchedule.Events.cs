@@ -715,7 +715,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
                                         System.Windows.Forms.MessageBox.Show("スケジュール内容は変更してないので、登録できません。", "発注スケジュール予約", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                                         return;
                                     }
-                                    pUp = System.Windows.Forms.MessageBox.Show(this.strLoMes, "発注スケジュール予約", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2);
+                                    pUp = System.Windows.Forms.MessageBox.Show(this.strReserveOverwriteMessage, "発注スケジュール予約", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2);
 
                                     if (pUp == DialogResult.Yes)
                                     {
@@ -734,7 +734,7 @@ namespace TRIAL.WELLATRA.OrderPurchase
                                 }
                             }
                             else
-                                pUp = System.Windows.Forms.MessageBox.Show(this.strLoinMes, "発注スケジュール予約", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2);
+                                pUp = System.Windows.Forms.MessageBox.Show(this.strReserveLoginMessage, "発注スケジュール予約", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2);
 
                             // Query 15 updates an existing period. Query 17 at the new-purchaser
                             // branch inserts a new one.

@@ -349,10 +349,10 @@ namespace TRIAL.WELLATRA.OrderPurchase
         string strUserRole = "";
 
         // 予約登録確認メッセージ
-        private string strLoinMes = "予約を登録しますが、よろしいですか？";
+        private string strReserveLoginMessage = "予約を登録しますが、よろしいですか？";
 
         // 予約上書き確認メッセージ
-        private string strLoMes = "すでに別の予約がありますが、その予約を取り消して新規登録しますが、よろしいですか？";
+        private string strReserveOverwriteMessage = "すでに別の予約がありますが、その予約を取り消して新規登録しますが、よろしいですか？";
         // 確認メッセージ情報
         private string strLoginMessage = "登録します、よろしいですか？";
 
