@@ -10,7 +10,7 @@ using static Tests.ScheduleTests;
 
 namespace Tests
 {
-    /// <summary>Jobs J11, J12, J14, J15 and J16: register, delete, the reservation list, stop and close.</summary>
+    /// <summary>Register, delete, the reservation list, stop and close.</summary>
     public class ManageTests
     {
         static string Log()
@@ -26,7 +26,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J11_RegisterSavesPeriodAndScheduleWithoutEmptyRoundsAndGroups()
+        public void RegisterSavesPeriodAndScheduleWithoutEmptyRoundsAndGroups()
         {
             Ui.Run(() =>
             {
@@ -52,7 +52,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J11_RegisterRefusesNoStartDateAndUnchangedSchedule_UpdatesAChangedPeriod()
+        public void RegisterRefusesNoStartDateAndUnchangedSchedule_UpdatesAChangedPeriod()
         {
             Ui.Run(() =>
             {
@@ -77,7 +77,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J11_ReservationInUseNeedsAChangedPeriod_AChangedOneReplacesIt()
+        public void ReservationInUseNeedsAChangedPeriod_AChangedOneReplacesIt()
         {
             Ui.Run(() =>
             {
@@ -99,7 +99,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J12_DeleteRemovesTheSelectedGroup_AllStoresRowOnlyAsks_NoPurchaserIsRefused()
+        public void DeleteRemovesTheSelectedGroup_AllStoresRowOnlyAsks_NoPurchaserIsRefused()
         {
             Ui.Run(() =>
             {
@@ -124,7 +124,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J14_ReservationListBringsTheChosenVendorBack()
+        public void ReservationListBringsTheChosenVendorBack()
         {
             Ui.Run(() =>
             {
@@ -148,7 +148,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J14_ListDeleteAsksByStartDateAndDeletes_NoReservationsIsSaid()
+        public void ListDeleteAsksByStartDateAndDeletes_NoReservationsIsSaid()
         {
             Ui.Run(() =>
             {
@@ -177,7 +177,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J15_StopAsksThenResetsScreenAndWorkTables_NoPurchaserIsRefused()
+        public void StopAsksThenResetsScreenAndWorkTables_NoPurchaserIsRefused()
         {
             Ui.Run(() =>
             {
@@ -193,7 +193,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J16_CloseAsks_CancelStays_OkCloses()
+        public void CloseAsks_CancelStays_OkCloses()
         {
             Ui.Run(() =>
             {

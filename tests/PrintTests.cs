@@ -10,7 +10,7 @@ namespace Tests
     public class PrintTests
     {
         [Fact]
-        public void J13_PrintShowsThePurchasersScheduleReport_WithoutPurchaserOrStartDateIsRefused()
+        public void PrintShowsThePurchasersScheduleReport_WithoutPurchaserOrStartDateIsRefused()
         {
             Ui.Run(() =>
             {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs J2 to J10: choosing a purchaser and editing its schedule.</summary>
+    /// <summary>Choosing a purchaser and editing its schedule.</summary>
     public class ScheduleTests
     {
         internal static frmDepositOrderSchedule OpenWith(int vendorIndex)
@@ -51,7 +51,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J2_PurchaserFromListLoadsItsSchedule()
+        public void PurchaserFromListLoadsItsSchedule()
         {
             Ui.Run(() =>
             {
@@ -72,7 +72,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J2_TypedPurchaserCodeLoadsItsReservation_UnknownCodeIsRefused()
+        public void TypedPurchaserCodeLoadsItsReservation_UnknownCodeIsRefused()
         {
             Ui.Run(() =>
             {
@@ -94,7 +94,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J3_OrderTypeEnablesItsSelectors()
+        public void OrderTypeEnablesItsSelectors()
         {
             Ui.Run(() =>
             {
@@ -111,7 +111,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J4_RegionFromListAddsItsGroupAndHighlightsIt_TypedUnknownRegionIsRefused()
+        public void RegionFromListAddsItsGroupAndHighlightsIt_TypedUnknownRegionIsRefused()
         {
             Ui.Run(() =>
             {
@@ -135,7 +135,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J4_PriceListDepartmentAndDeliveryDestinationAddTheirGroups()
+        public void PriceListDepartmentAndDeliveryDestinationAddTheirGroups()
         {
             Ui.Run(() =>
             {
@@ -157,7 +157,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J5_DeliveriesPerDayAddAndDropRoundsEverywhere()
+        public void DeliveriesPerDayAddAndDropRoundsEverywhere()
         {
             Ui.Run(() =>
             {
@@ -173,7 +173,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J6_SendTimeIsSavedOnEnter_BadTimesWarn()
+        public void SendTimeIsSavedOnEnter_BadTimesWarn()
         {
             Ui.Run(() =>
             {
@@ -198,7 +198,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J7_J8_WeekdayShowsItsDeliveries_TickedDaysAreSavedOnLeave()
+        public void WeekdayShowsItsDeliveries_TickedDaysAreSavedOnLeave()
         {
             Ui.Run(() =>
             {
@@ -218,7 +218,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J9_ClickedRowLoadsItsDeliveries_TickingThenSavesToThatGroup()
+        public void ClickedRowLoadsItsDeliveries_TickingThenSavesToThatGroup()
         {
             Ui.Run(() =>
             {
@@ -243,7 +243,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J10_ChangePeriodIsReformatted_PastOrderedOrBadDatesWarnAndClear()
+        public void ChangePeriodIsReformatted_PastOrderedOrBadDatesWarnAndClear()
         {
             Ui.Run(() =>
             {
